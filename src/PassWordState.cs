@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Password states for setting a new key, entering it again, or rejecting it.
+/// </summary>
+internal enum PassWordState {
+	NewSetKey,
+	ReKey,
+
+	RejectKey,
+}
