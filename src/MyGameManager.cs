@@ -248,7 +248,7 @@ public class MyGameManager : MonoBehaviour
 			// Time.realtimeSinceStartup to that time, and that counter keeps running across
 			// pauses, so resetting it would count the session twice.
 			gameStartTimeNotSet = true;
-			Service.LoadServerTime(delegate(DateTime dt)
+			Cross.Service.LoadServerTime(delegate(DateTime dt)
 			{
 				StartTimeShori(dt);
 			});
@@ -313,7 +313,7 @@ public class MyGameManager : MonoBehaviour
 		soundManager.BGMPlay(settingManager.SettingOn[1], 0);
 		// Offline time is calculated only when the server time arrives. Until then endTime and
 		// gameStartTime keep their loaded or default values.
-		Service.LoadServerTime(delegate(DateTime dt)
+		Cross.Service.LoadServerTime(delegate(DateTime dt)
 		{
 			StartTimeShori(dt);
 		});
@@ -1847,8 +1847,9 @@ public class MyGameManager : MonoBehaviour
 			BigInteger pluse = achieveManager.AchieveLevelUpCheck(id);
 			if (pluse > BigInteger.Zero)
 			{
-				// Achievement ids come in blocks of 5 levels for each achievement category.
-				AchievementType achivementTypeId = (AchievementType)(id * 5 + achieveManager.AchieveLevel[id]);
+				// Achievement ids come in blocks of 5 levels for each achievement category; the level
+				// has already risen, so the goal just reached is one below it.
+				AchievementType achivementTypeId = (AchievementType)(id * 5 + achieveManager.AchieveLevel[id] - 1);
 				Service.InsertAchievementHistory(achivementTypeId);
 				Debug.Log("InsertAchievementHistory : " + achivementTypeId);
 				CrystalValueChenge(pluse, button.transform.position, 5);
@@ -2324,7 +2325,8 @@ public class MyGameManager : MonoBehaviour
 		{
 			repeatCount = LevelOrStage - PowDataLevel[type];
 		}
-		if (repeatCount > 0)
+		// The same level above 1 also goes through the digit cut, since the cache holds the uncut power.
+		if (repeatCount > 0 || (repeatCount == 0 && LevelOrStage > 1))
 		{
 			bool isOK = false;
 			// With savePowData false the power is computed but the cache is left alone. This is
@@ -2371,7 +2373,7 @@ public class MyGameManager : MonoBehaviour
 			Debug.Log("resuktValue = " + resultValue);
 			return resultValue;
 		}
-		// Same level as the cache, so the stored power is reused with no multiplication.
+		// Level 1 with nothing cached: the power is 1, so the result is just initials.
 		if (repeatCount == 0)
 		{
 			return NowPowData[type] * initials;
@@ -2433,7 +2435,7 @@ public class MyGameManager : MonoBehaviour
 		}
 		for (int i = 0; i < playerHelper.Length; i++)
 		{
-			sqliteScript.QuerySend("UPDATE mst_helper SET level=" + playerHelper[i].level + ", dps=\"" + playerHelper[i].dps + "\", levelup_cost=\"" + playerHelper[i].levelUpCost + "\" WHERE id =" + i + ";");
+			sqliteScript.QuerySend("UPDATE mst_helper SET level=" + playerHelper[i].level + ", dps=\"" + playerHelper[i].dps + "\", levelup_cost=\"" + playerHelper[i].LevelUpCostValue + "\" WHERE id =" + i + ";");
 		}
 		for (int i = 0; i < achieveManager.AchieveLevel.Length; i++)
 		{
@@ -2846,7 +2848,7 @@ public class MyGameManager : MonoBehaviour
 				}
 				else if (resultColumn[r][l] == "levelup_cost")
 				{
-					playerHelper[r].levelUpCost = BigInteger.Parse(result[r][l]);
+					playerHelper[r].LevelUpCostValue = BigInteger.Parse(result[r][l]);
 				}
 				else if (resultColumn[r][l] == "levelup_cost_initials")
 				{

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.IO;
 
 using Community.CsharpSqlite;
-using Community.CsharpSqlite.SQLiteClient;
 
 /// <summary>
 /// Runs in the editor so ticking the enabled box in the inspector applies the key without entering
@@ -44,7 +43,7 @@ public class SQlitePassWordSetter : MonoBehaviour {
 	    
         // Any other position leaves the previous path, so the check below may test a stale or null
         // path.
-        if(dbPosi == DBPosi.asset){
+        if(dbPosi == DBPosi.streamingAssets){
             pathDB = Path.Combine( Application.streamingAssetsPath, dbName);
         }else if(dbPosi == DBPosi.persistentData){
         	pathDB = Path.Combine( Application.persistentDataPath, dbName);
@@ -62,7 +61,7 @@ public class SQlitePassWordSetter : MonoBehaviour {
 
                 // Key sets a key on an unkeyed file; ReKey opens with the key and writes it again;
                 // RejectKey opens with the key and removes it.
-                if(passWordState == PassWordState.Key){
+                if(passWordState == PassWordState.NewSetKey){
 
                     Sqlite3.sqlite3_rekey(db, passWord, passWord.Length);    // とりあえずキーを流してみる
 

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.IO;
 
 using Community.CsharpSqlite;
-using Community.CsharpSqlite.SQLiteClient;
 
 /// <summary>
 /// Copies the card database to writable storage, opens it with the key, and runs queries whose rows
@@ -144,7 +143,7 @@ public class SQliteToClass : MonoBehaviour {
     }
     
     // QueryStringを引数として、Queryを発行する。
-    public void QuerySend (string QueryString, Sqlite3.dxCallback callBacker, string sendMethodName) {    // sendMethodNameは結果を渡すメソッド名をはめる場所なので、使用しないときは、NULL
+    public void QuerySend (string QueryString, Sqlite3.dxCallback callBacker = null, string sendMethodName = null) {    // sendMethodNameは結果を渡すメソッド名をはめる場所なので、使用しないときは、NULL
         string errMes = string.Empty;
 
 		// Counters reset per query so results from an earlier query are not reported again.

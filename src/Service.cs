@@ -21,10 +21,10 @@ public static class Service
 		// must not start it again.
 		var p = JsonManager.Create(
 			url: "http://api.clicker.example:8080/ClickerWeb/rest/history/insertCommonHistory",
-			onBegin: null,
-			onError: null,
-			onCompleted: null,
-			argObjects: new object[] {
+			success: null,
+			failure: null,
+			@finally: null,
+			parameter: new object[] {
 				"type", 2,
 				"string01", Utility.GenerateId, //GenerateId
 				"string02", null, //string02
@@ -76,10 +76,10 @@ public static class Service
 		// apart.
 		var p = JsonManager.Create(
 			url: "http://api.clicker.example:8080/ClickerWeb/rest/history/insertCommonHistory",
-			onBegin: null,
-			onError: null,
-			onCompleted: null,
-			argObjects: new object[] {
+			success: null,
+			failure: null,
+			@finally: null,
+			parameter: new object[] {
 				"type", 3, //3:Achievement
 				"string01", Utility.GenerateId, //GenerateId
 				"string02", null, //string02

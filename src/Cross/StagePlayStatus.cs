@@ -39,9 +39,7 @@ namespace Cross {
 				return;
 			}
 
-			this.play = false;
-			this.update = null;
-
+			// play stays set here: base.Finish checks it, then clears it and stops the timer.
 			// int01 to int03 flag the result as 1, or null when it does not apply; for example, a
 			// Failure sends int02 = 1 and leaves int01 and int03 null.
 			int? int01 = resultType == Service.StageResultType.Success ? 1 : default(int?);

@@ -1,0 +1,77 @@
+// The tests' own setup: the game server stand-in on a free loopback port (the game reaches it
+// through http_proxy), and a game run from the host's own scene code in a save folder of its own.
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using Community.CsharpSqlite;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Server
+{
+	[ModuleInitializer]
+	internal static void Start()
+	{
+		var listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		var app = GameServer.Create("http://127.0.0.1:" + port, TextWriter.Null);
+		app.StartAsync().Wait();
+		AppDomain.CurrentDomain.ProcessExit += (s, e) => app.StopAsync().Wait();
+		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+		Environment.SetEnvironmentVariable("no_proxy", null);
+		Environment.SetEnvironmentVariable("NO_PROXY", null);
+		UnityEngine.Debug.Output = TextWriter.Null;
+	}
+
+	/// <summary>The requests received since the mark, for one path.</summary>
+	public static (string path, System.Collections.Generic.Dictionary<string, string> form)[] Received(string path, int since = 0) =>
+		GameServer.Requests.Skip(since).Where(r => r.path == path).ToArray();
+
+	public static int Mark => GameServer.Requests.Count;
+}
+
+/// <summary>A game as the host runs it, in a fresh save folder.</summary>
+sealed class Game : IDisposable
+{
+	public readonly Session Session;
+	public readonly string Save = Path.Combine(Path.GetTempPath(), "clicker-test-" + Guid.NewGuid().ToString("N"));
+
+	/// <summary>seed: SQL run on the save (keyed as the game keys it) before the game starts.</summary>
+	public Game(string seed = null, int randomSeed = 1)
+	{
+		UnityEngine.Random.InitState(randomSeed);
+		Session = new Session(Save);
+		if (seed != null) Seed(seed);
+		Session.Start();
+	}
+
+	public void Seed(string sql)
+	{
+		var path = Path.Combine(Save, Scenes.DbName);
+		if (!File.Exists(path)) File.Copy(Path.Combine(Application.streamingAssetsPath, Scenes.DbName), path);
+		Sqlite3.sqlite3_open(path, out var db);
+		Sqlite3.sqlite3_key(db, "abc", 3);
+		string error = null;
+		Assert.Equal(Sqlite3.SQLITE_OK, Sqlite3.sqlite3_exec(db, sql, null, null, ref error));
+		Sqlite3.sqlite3_close(db);
+	}
+
+	public static T Find<T>() where T : class => EngineHost.Objects.Select(g => g.GetComponent<T>()).First(c => c != null);
+	public MyGameManager Manager => Find<MyGameManager>();
+	public static T Field<T>(object target, string name) => (T)Scenes.Get(target, name);
+	public void Tap(string id, int times = 1) { for (int i = 0; i < times; i++) Assert.True(Session.Tap(id), "no " + id); }
+	public void Wait(float seconds) => Session.Wait(seconds);
+
+	public void Dispose()
+	{
+		EngineHost.Reset();
+		try { Directory.Delete(Save, true); } catch (IOException) { }
+	}
+}
