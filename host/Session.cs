@@ -129,8 +129,10 @@ public class Session
 		s.AppendLine("menu panel " + panel);
 		foreach (Transform row in Find("MenuPanel" + panel).transform)
 			if (row.GetComponent<BoxCollider>() != null) s.AppendLine("  " + Id(row.gameObject) + ": " + Texts(row.gameObject));
-		foreach (var name in new[] { "confirmationPanel", "BuyMasseagePanel", "FailureMessagePanel", "crystalPanel", "prestagePanel", "PleaseWaitPanel" })
-			if (Find(name) is GameObject p && p.activeInHierarchy) s.AppendLine(name + ": " + Texts(p));
+		var manager = EngineHost.Objects.Select(g => g.GetComponent<MyGameManager>()).First(m => m != null);
+		foreach (var name in new[] { "confirmationPanel", "BuyMasseagePanel", "FailureMessagePanel", "crystalPanel", "prestagePanel" })
+			if (((UIPanel)Scenes.Get(manager, name)).gameObject is GameObject p && p.activeInHierarchy) s.AppendLine(name + ": " + Texts(p));
+		if (Find("PleaseWaitPanel").activeInHierarchy) s.AppendLine("Please wait");
 		if (Find("CourseFromTimeMoneyButton").activeSelf) s.AppendLine("idle coins offered: tap course/CourseFromTimeMoneyButton");
 		return s.ToString().TrimEnd();
 	}

@@ -41,12 +41,13 @@ static class Server
 sealed class Game : IDisposable
 {
 	public readonly Session Session;
-	public readonly string Save = Path.Combine(Path.GetTempPath(), "clicker-test-" + Guid.NewGuid().ToString("N"));
+	public readonly string Save;
 
 	/// <summary>seed: SQL run on the save (keyed as the game keys it) before the game starts.</summary>
-	public Game(string seed = null, int randomSeed = 1)
+	public Game(string seed = null, int randomSeed = 1, string save = null)
 	{
 		UnityEngine.Random.InitState(randomSeed);
+		Save = save ?? Path.Combine(Path.GetTempPath(), "clicker-test-" + Guid.NewGuid().ToString("N"));
 		Session = new Session(Save);
 		if (seed != null) Seed(seed);
 		Session.Start();
@@ -65,6 +66,19 @@ sealed class Game : IDisposable
 
 	public static T Find<T>() where T : class => EngineHost.Objects.Select(g => g.GetComponent<T>()).First(c => c != null);
 	public MyGameManager Manager => Find<MyGameManager>();
+	public System.Numerics.BigInteger Money => Field<System.Numerics.BigInteger>(Manager, "money");
+	public Player Player => Field<Player>(Manager, "player");
+	public static string Text(string name) => Session.Text(name);
+	public static bool Active(string name) => Session.Find(name).activeInHierarchy;
+	public bool PanelOpen(string field) => Field<UIPanel>(Manager, field).gameObject.activeInHierarchy;
+	public static int Count(string name) => EngineHost.Objects.Count(g => g.name == name);
+
+	/// <summary>Taps the battle until the stage progress label shows the count.</summary>
+	public void KillUntil(string progress, int maxTaps = 100)
+	{
+		for (int i = 0; i < maxTaps && Text("StageProgressLabel") != progress; i++) Tap("Untagged/TapAttackErea");
+		Assert.Equal(progress, Text("StageProgressLabel"));
+	}
 	public static T Field<T>(object target, string name) => (T)Scenes.Get(target, name);
 	public void Tap(string id, int times = 1) { for (int i = 0; i < times; i++) Assert.True(Session.Tap(id), "no " + id); }
 	public void Wait(float seconds) => Session.Wait(seconds);
@@ -74,4 +88,6 @@ sealed class Game : IDisposable
 		EngineHost.Reset();
 		try { Directory.Delete(Save, true); } catch (IOException) { }
 	}
+
+	public void Keep() => EngineHost.Reset();
 }
