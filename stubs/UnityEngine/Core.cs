@@ -10,7 +10,8 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		string nameValue;
+		public virtual string name { get => nameValue; set => nameValue = value; }
 		internal bool destroyed;
 
 		public static implicit operator bool(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
@@ -84,7 +85,6 @@ namespace UnityEngine
 		{
 			var c = (Component)Activator.CreateInstance(type, true);
 			c.gameObjectValue = this;
-			c.name = name;
 			components.Add(c);
 			EngineHost.Added(c);
 			return c;
@@ -111,6 +111,7 @@ namespace UnityEngine
 	{
 		internal GameObject gameObjectValue;
 		public GameObject gameObject => gameObjectValue;
+		public override string name { get => gameObjectValue.name; set => gameObjectValue.name = value; }
 		public Transform transform => gameObjectValue.transform;
 		public string tag { get => gameObjectValue.tag; set => gameObjectValue.tag = value; }
 		public T GetComponent<T>() where T : class => gameObjectValue.GetComponent<T>();
@@ -505,7 +506,6 @@ namespace UnityEngine
 			{
 				var copy = (Component)Activator.CreateInstance(c.GetType(), true);
 				copy.gameObjectValue = go;
-				copy.name = c.name;
 				go.components.Add(copy);
 				map[c] = copy;
 				if (copy is MonoBehaviour m) pendingAwake.Add(m);
