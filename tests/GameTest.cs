@@ -25,8 +25,8 @@ static class Server
 		app.StartAsync().Wait();
 		AppDomain.CurrentDomain.ProcessExit += (s, e) => app.StopAsync().Wait();
 		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
-		Environment.SetEnvironmentVariable("no_proxy", null);
-		Environment.SetEnvironmentVariable("NO_PROXY", null);
+		Environment.SetEnvironmentVariable("no_proxy", "127.0.0.1");
+		Environment.SetEnvironmentVariable("NO_PROXY", "127.0.0.1");
 		UnityEngine.Debug.Output = TextWriter.Null;
 	}
 
