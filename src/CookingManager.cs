@@ -33,10 +33,9 @@ public class CookingManager: MonoBehaviour {
 
 
 
-		// Ingredients are taken at the base amount from useMaterialVaule, not the scaled amount
-		// the check compares against.
+		// Ingredients are taken at the scaled amount that the check compares against.
 		for (int i = 0; i < cooks [num].useMaterialId.Length; i++) {
-			haveSozaiNum [cooks [num].useMaterialId [i]] -= cooks [num].useMaterialVaule [i];
+			haveSozaiNum [cooks [num].useMaterialId [i]] -= MaterialNeedValue (num, i);
 		}
 		// Duration grows with the level being cooked toward, so level 0 takes the base time and
 		// level 1 takes twice it.

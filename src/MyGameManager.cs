@@ -2390,9 +2390,9 @@ public class MyGameManager : MonoBehaviour
 			return lev0Value * initials;
 		}
 		// A level lower than the cached one is not recomputed, so the cached value at the higher
-		// level is returned.
+		// level is returned, cut like any other.
 		Debug.LogWarning("level down is not arrow");
-		return NowPowData[type] * initials;
+		return PowCalculation(powType, arrayNum, Constant, PowDataLevel[type], initials, savePowData);
 	}
 
 	public void OnApplicationQuit()
