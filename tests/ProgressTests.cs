@@ -11,6 +11,7 @@ public class ProgressTests
 	public void PlayerLevelUpPaysTheCostRaisesTapDamageAndUnlocksTheFirstSkill()
 	{
 		using var game = new Game("UPDATE mst_game SET money='100'");
+		int mark = Server.Mark;
 		game.Tap("statusUp/PlayerLevelUpButton");
 		Assert.Equal(2, game.Player.level);
 		Assert.Equal(new BigInteger(85), game.Money);
@@ -19,6 +20,8 @@ public class ProgressTests
 		Assert.True(game.Player.playerSkills[0].unlocked);
 		Assert.False(game.Player.playerSkills[1].unlocked);
 		Assert.Equal("Lv.2", Game.Text("Level"));
+		game.Wait(10.2f);
+		Assert.Equal("12", Server.Received("user/updateInt04", mark).Single().form["int04"]);
 	}
 
 	[Fact]
@@ -81,9 +84,14 @@ public class ProgressTests
 		Assert.InRange(game.Player.playerSkills[0].revivalTime, 247, 249);
 
 		game.Manager.crystal = new BigInteger(5);
+		int mark = Server.Mark;
 		game.Tap("crystal/useCrystal");
 		Assert.Equal(new BigInteger(3), game.Manager.crystal);
 		Assert.True(game.Player.playerSkills[0].revivalTime <= 0);
+		game.Wait(0.2f);
+		Assert.Equal("3", Server.Received("user/updateInt01", mark).Single().form["int01"]);
+		var history = Server.Received("history/insertCommonHistory", mark).Single().form;
+		Assert.Equal(new[] { "2", "5", "3" }, new[] { history["type"], history["int02"], history["int03"] });
 	}
 
 	[Fact]

@@ -123,7 +123,10 @@ public class ScreenTests
 			first.Manager.achieveVaule[0] = new BigInteger(100);
 			first.Session.Menu(4);
 			first.Tap("achieve/0");
+			int mark = Server.Mark;
 			first.Session.Execute("quit");
+			first.Wait(0.2f);
+			Assert.Equal("485", Server.Received("user/updateInt08", mark).Single().form["int08"]);
 			first.Keep();
 		}
 		using var game = new Game(null, 1, save);
@@ -160,6 +163,7 @@ public class ScreenTests
 	public void RestartResetsProgressKeepsCrystalsAndReloadsFromTheSave()
 	{
 		using var game = new Game("UPDATE mst_player SET level=15; UPDATE mst_game SET money='100000', crystal='50', now_stage_num=4; UPDATE mst_cooking SET level=1 WHERE id=2; UPDATE mst_helper SET level=3 WHERE id=1");
+		int mark = Server.Mark;
 		game.Tap("statusUp/6");
 		game.Tap("confirmation/yes");
 		Assert.True(game.PanelOpen("prestagePanel"));
@@ -172,6 +176,7 @@ public class ScreenTests
 		Assert.Equal(1, Game.Find<CookingManager>().cooks[2].level);
 		Assert.Equal(0, Game.Field<PlayerHelper[]>(game.Manager, "playerHelper")[1].level);
 		Assert.Equal("1", Game.Text("StageLabel1"));
+		Assert.Equal("1", Server.Received("user/updateInt03", mark).Single().form["int03"]);
 	}
 
 	[Fact]
