@@ -33,6 +33,20 @@ public class RewardTests
 	}
 
 	[Fact]
+	public void CrystalsFinishACookingDish()
+	{
+		using var game = new Game("UPDATE mst_cooking SET wait_time=600 WHERE id=4; UPDATE mst_game SET crystal='10'");
+		game.Session.Menu(2);
+		game.Tap("cooking/4");
+		Assert.Equal("5", Game.Text("BuyCrystalLabel"));
+		game.Tap("crystal/useCrystal");
+		var cooking = Game.Find<CookingManager>();
+		Assert.Equal(1, cooking.cooks[4].level);
+		Assert.Equal(0, cooking.cooks[4].cookingTime);
+		Assert.Equal(new BigInteger(5), game.Manager.crystal);
+	}
+
+	[Fact]
 	public void CookingWithoutEnoughMaterialsDoesNotStart()
 	{
 		using var game = new Game("UPDATE mst_material SET have_num=1 WHERE id IN (0, 1);");

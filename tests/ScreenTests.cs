@@ -111,6 +111,19 @@ public class ScreenTests
 	}
 
 	[Fact]
+	public void OnResumeTheTimeAwayCountsFromThePauseSave()
+	{
+		using var game = new Game("UPDATE mst_helper SET level=1 WHERE id=0");
+		game.Session.Execute("pause");
+		Assert.False(Game.Active("CourseFromTimeMoneyButton"));
+		Scenes.Set(game.Manager, "pauseTime", DateTime.Now.AddSeconds(-700));
+		game.Session.Execute("resume");
+		game.Wait(0.2f);
+		Assert.True(Game.Active("CourseFromTimeMoneyButton"));
+		Assert.InRange(Game.Field<BigInteger>(game.Manager, "courseFromTimeManey"), new BigInteger(99), new BigInteger(101));
+	}
+
+	[Fact]
 	public void SaveOnQuitIsReadBackOnTheNextStart()
 	{
 		string save;

@@ -274,10 +274,11 @@ namespace UnityEngine
 			if (building == 0) FlushAwake();
 		}
 
-		/// <summary>Ends the world: every object, kept ones too, and everything scheduled.</summary>
+		/// <summary>Ends the world: every object, kept ones too, everything scheduled, and the clock.</summary>
 		public static void Reset()
 		{
 			foreach (var go in scene.ToArray()) DestroyNow(go);
+			Time.Reset();
 			routines.Clear();
 			invokes.Clear();
 			destroyQueue.Clear();

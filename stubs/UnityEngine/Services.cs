@@ -16,6 +16,7 @@ namespace UnityEngine
 		public static float time { get; private set; }
 		public static float realtimeSinceStartup => time;
 		internal static void Advance(float dt) { deltaTime = dt; time += dt; }
+		internal static void Reset() { deltaTime = 0; time = 0; }
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
