@@ -12,6 +12,7 @@ public static class Program
 		var session = new Session(save);
 		if (args.Length > 1)
 		{
+			if (args[1] != "key") session.Start();
 			Console.WriteLine(session.Execute(string.Join(" ", args.Skip(1))));
 			return 0;
 		}
