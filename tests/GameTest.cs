@@ -30,9 +30,13 @@ static class Server
 		UnityEngine.Debug.Output = TextWriter.Null;
 	}
 
-	/// <summary>The requests received since the mark, for one path.</summary>
-	public static (string path, System.Collections.Generic.Dictionary<string, string> form)[] Received(string path, int since = 0) =>
-		GameServer.Requests.Skip(since).Where(r => r.path == path).ToArray();
+	/// <summary>The requests received since the mark, for one path (waiting up to two seconds for the first).</summary>
+	public static (string path, System.Collections.Generic.Dictionary<string, string> form)[] Received(string path, int since = 0)
+	{
+		var until = DateTime.UtcNow.AddSeconds(2);
+		while (!GameServer.Requests.Skip(since).Any(r => r.path == path) && DateTime.UtcNow < until) System.Threading.Thread.Sleep(20);
+		return GameServer.Requests.Skip(since).Where(r => r.path == path).ToArray();
+	}
 
 	public static int Mark => GameServer.Requests.Count;
 }
