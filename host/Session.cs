@@ -121,7 +121,7 @@ public class Session
 	public string Show()
 	{
 		var s = new StringBuilder();
-		s.AppendLine($"money {Text("MoneyLabel")}  crystal {Text("CrystalLabel")}  stage {Text("StageLabel1")?.Replace("\n", " ")}  progress {Text("StageProgressLabel")}");
+		s.AppendLine($"money {Text("MoneyLabel")}  stage {Text("StageLabel1")?.Replace("\n", " ")}  progress {Text("StageProgressLabel")}");
 		var boss = Find("BossTime").GetComponent<UILabel>();
 		s.AppendLine($"enemy HP {Text("EnemyHP")}" + (boss.enabled ? "  boss time " + boss.text : "") + $"  boss button {(Find("TryBossButton").activeSelf ? Text("TryBossButtonLabel") : "-")}");
 		s.AppendLine($"tap damage {Text("PlayerDpsLabel")}  DPS {Text("HelperDpsLabel")}");

@@ -160,7 +160,6 @@ namespace UnityEngine
 			}
 		}
 		public Transform root => parentValue == null ? this : parentValue.root;
-		public int childCount => children.Count;
 		public Transform GetChild(int i) => children[i];
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 		internal IEnumerable<Transform> Walk() => new[] { this }.Concat(children.SelectMany(c => c.Walk()));
@@ -205,13 +204,8 @@ namespace UnityEngine
 			return EngineHost.StartCoroutine(this, routine, methodName);
 		}
 		public void StopCoroutine(string methodName) => EngineHost.routines.RemoveAll(r => r.owner == this && r.name == methodName);
-		public void StopCoroutine(Coroutine routine) => EngineHost.routines.Remove(routine);
-		public void StopAllCoroutines() => EngineHost.routines.RemoveAll(r => r.owner == this);
 		public void Invoke(string methodName, float time) => EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, name = methodName, due = Time.time + time, rate = -1 });
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, name = methodName, due = Time.time + time, rate = repeatRate });
-		public void CancelInvoke(string methodName) => EngineHost.invokes.RemoveAll(i => i.owner == this && i.name == methodName);
-		public void CancelInvoke() => EngineHost.invokes.RemoveAll(i => i.owner == this);
-		public static void print(object message) => Debug.Log(message);
 	}
 
 	public class ScriptableObject : Object { }

@@ -15,7 +15,7 @@ namespace UnityEngine
 
 	public class BoxCollider2D : Collider2D
 	{
-		public Vector2 size = Vector2.one;
+		public Vector2 size = new Vector2(1, 1);
 		public Vector2 offset;
 		internal override (Vector2, Vector2) Bounds
 		{
@@ -188,7 +188,6 @@ namespace UnityEngine
 		public void Play(int stateNameHash) => currentState = stateNameHash;
 		public void Play(string stateName) => Play(StringToHash(stateName));
 		public void SetBool(string name, bool value) => bools[name] = value;
-		public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { nameHash = currentState };
 	}
 
@@ -198,8 +197,6 @@ namespace UnityEngine
 		public float startSize = 1;
 		public int emitted;
 		public void Emit(int count) => emitted += count;
-		public void Play() { }
-		public void Stop() { }
 	}
 	public class Light : Behaviour
 	{
