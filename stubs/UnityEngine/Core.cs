@@ -324,7 +324,7 @@ namespace UnityEngine
 			foreach (var t in go.transform.Walk())
 				foreach (var m in t.gameObject.components.OfType<MonoBehaviour>().ToArray())
 				{
-					if (t.gameObject.isPrefab || (t.gameObject != go && !t.gameObject.activeSelf)) continue;
+					if (t.gameObject.isPrefab || !ActiveUpTo(t, go)) continue;
 					if (active)
 					{
 						if (!m.awoken) Wake(m);
@@ -337,6 +337,9 @@ namespace UnityEngine
 					}
 				}
 		}
+
+		/// <summary>Whether every object from t up to, not including, root is active itself.</summary>
+		static bool ActiveUpTo(Transform t, GameObject root) => t.gameObject == root || t.gameObject.activeSelf && ActiveUpTo(t.parent, root);
 
 		/// <summary>Calls a message on every behaviour of the scene (OnApplicationPause, OnApplicationQuit).</summary>
 		public static void Broadcast(string method, object value = null)
