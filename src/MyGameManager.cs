@@ -322,7 +322,9 @@ public class MyGameManager : MonoBehaviour
 
 	private void Redisplay()
 	{
-		battleManager.NewEnemySet(enemys[stages[nowStageNum].encountEnemyId[UnityEngine.Random.Range(0, 5)]], new BigInteger(1), false);
+		// beforeEnemyId tracks this first enemy too, since EnemyHPCut reads its HP through it.
+		beforeEnemyId = stages[nowStageNum].encountEnemyId[UnityEngine.Random.Range(0, 5)];
+		battleManager.NewEnemySet(enemys[beforeEnemyId], new BigInteger(1), false);
 		PrintStageNumber(stages[nowStageNum].id);
 		skillManager.PlayerSkillUnlockCheck(player);
 		skillManager.LockSkillMasking(player);

@@ -72,6 +72,32 @@ public class ProgressTests
 	}
 
 	[Fact]
+	public void TheStrikeSkillsHitTheEnemyByTheirOwnRules()
+	{
+		using var game = new Game("UPDATE mst_player SET level=12; UPDATE mst_player_skill SET level=1 WHERE id IN (1, 4, 5); UPDATE mst_game SET set_enemy_hp='1000'");
+		var battle = Game.Find<BattleManager>();
+		var enemy = Game.Field<Enemy>(battle, "enemy");
+		var hp = enemy.hp;
+		game.Tap("skill/4");
+		game.Wait(0.7f);
+		Assert.Equal(hp - hp * new BigInteger(10) / new BigInteger(100), enemy.hp);
+
+		hp = enemy.hp;
+		game.Tap("skill/5");
+		game.Tap("Untagged/TapAttackErea");
+		Assert.Equal(hp - new BigInteger(4 * 10), enemy.hp);
+		game.Wait(31);
+		Assert.Equal(BigInteger.One, game.Manager.tapCyecleCount);
+
+		hp = enemy.hp;
+		game.Tap("skill/1");
+		Assert.True(battle.notPlayerAttackMotion);
+		game.Wait(1.5f);
+		Assert.False(battle.notPlayerAttackMotion);
+		Assert.True(hp - enemy.hp >= new BigInteger(140 * 10 * 50 / 100));
+	}
+
+	[Fact]
 	public void CrystalsEndACooldownAndTooFewShowTheBalance()
 	{
 		using var game = new Game(Level2 + "UPDATE mst_player_skill SET level=1, revival_time=250 WHERE id=0; UPDATE mst_game SET crystal='1';");

@@ -89,7 +89,7 @@ public class RewardTests
 	[Fact]
 	public void ATappedTreasureOffersAnAdForCrystalsAndYesGivesThem()
 	{
-		using var game = TappedTreasure(1);
+		using var game = TappedTreasure(2);
 		Assert.True(game.PanelOpen("confirmationPanel"));
 		Assert.Contains("5クリスタル", Game.Field<UILabel>(game.Manager, "confirmationMessageLabel").text);
 		var crystal = game.Manager.crystal;
