@@ -114,8 +114,10 @@ public class Session
 
 	public static string Text(string name) => Find(name)?.GetComponent<UILabel>()?.text;
 
+	/// <summary>The texts of the active labels under root, and the names of its shown plain objects (a purchase's failure, say).</summary>
 	static string Texts(GameObject root) => string.Join(" | ", root.GetComponentsInChildren<UILabel>()
-		.Where(l => l.enabled && l.gameObject.activeInHierarchy && !string.IsNullOrEmpty(l.text)).Select(l => l.text.Replace("\n", " ")));
+		.Where(l => l.enabled && l.gameObject.activeInHierarchy && !string.IsNullOrEmpty(l.text)).Select(l => l.text.Replace("\n", " "))
+		.Concat(root.transform.Cast<Transform>().Where(c => c.gameObject.activeSelf && c.GetComponent<Behaviour>() == null).Select(c => c.name)));
 
 	/// <summary>What the screen shows: the counters, the enemy, the open menu panel's rows and any open message.</summary>
 	public string Show()
