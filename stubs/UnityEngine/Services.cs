@@ -101,7 +101,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>A real HTTP request (HttpClient, so http_proxy applies); file paths are read as they are.</summary>
-	public sealed class WWW : IDisposable
+	public sealed class WWW
 	{
 		static readonly HttpClient client = new HttpClient();
 		readonly Task<(byte[] bytes, string error)> task;
@@ -109,10 +109,8 @@ namespace UnityEngine
 		public WWW(string url) : this(url, null) { }
 		public WWW(string url, WWWForm form)
 		{
-			this.url = url;
 			task = Send(url, form);
 		}
-		public string url { get; }
 
 		static async Task<(byte[], string)> Send(string url, WWWForm form)
 		{
@@ -131,7 +129,6 @@ namespace UnityEngine
 		public string error => isDone ? task.Result.error : null;
 		public byte[] bytes => isDone ? task.Result.bytes : null;
 		public string text => bytes == null ? null : System.Text.Encoding.UTF8.GetString(bytes);
-		public void Dispose() { }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
