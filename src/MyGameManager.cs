@@ -1348,6 +1348,7 @@ public class MyGameManager : MonoBehaviour
 			}
 		}
 		dropMoney = dropMoney * new BigInteger(cookingManager.cooks[13].effectValue) / new BigInteger(100);
+		dropMoney = dropMoney * dropMoneyMagnification / new BigInteger(100);
 		// From stage 100 on, all drops are cut to 90%.
 		if (nowStageNum >= 100)
 		{

@@ -249,9 +249,7 @@ public class SkillManager : MonoBehaviour {
 		} else {
 			var wait_money=upSkill.NextlevelUpMoneyValue;
 			if (wait_money <= money) {
-				// The value is set from the level before the increment, so level L gives the
-				// formula at L-1. Example: critical going from level 0 to 1 gets 30*0+20 = 20.
-				upSkill.value=PlayerSkillLevelUpValueDecide(upSkill.id, upSkill.level);
+				upSkill.value=PlayerSkillLevelUpValueDecide(upSkill.id, upSkill.level+1);
 				upSkill.levelUpMoneyValue=wait_money;
 				money -=wait_money;
 				upSkill.level+=1;

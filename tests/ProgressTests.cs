@@ -44,6 +44,7 @@ public class ProgressTests
 		Assert.Equal(0, skills[1].level);
 		Assert.Equal(new BigInteger(950), game.Money);
 		Assert.Equal(new BigInteger(50 + 130), skills[0].NextlevelUpMoneyValue);
+		Assert.Equal(Game.Find<SkillManager>().PlayerSkillLevelUpValueDecide(0, 1), skills[0].value);
 		Assert.True(Game.Active("0"));
 	}
 
@@ -61,7 +62,7 @@ public class ProgressTests
 	[Fact]
 	public void ASkillRunsForItsTimeThenCoolsDown()
 	{
-		using var game = new Game(Level2 + "UPDATE mst_player_skill SET level=1 WHERE id=0;");
+		using var game = new Game(Level2 + "UPDATE mst_player SET level=8; UPDATE mst_player_skill SET level=1 WHERE id IN (0, 3); UPDATE mst_game SET set_enemy_drop_money='1000';");
 		game.Tap("skill/0");
 		Assert.Equal(new BigInteger(18), game.Player.realAttackDamege);
 		game.Wait(31);
@@ -69,6 +70,15 @@ public class ProgressTests
 		var skill = game.Player.playerSkills[0];
 		Assert.Equal(0, skill.effectiveTime);
 		Assert.InRange(skill.revivalTime, 297, 300);
+
+		// Skill 3 raises the money a kill drops while it runs.
+		game.KillUntil("1/10");
+		game.Wait(8);
+		var plain = game.Money;
+		game.Tap("skill/3");
+		game.KillUntil("2/10");
+		game.Wait(8);
+		Assert.True(game.Money - plain > plain, (game.Money - plain) + " after " + plain);
 	}
 
 	[Fact]

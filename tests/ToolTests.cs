@@ -27,11 +27,21 @@ public class ToolTests : IDisposable
 	[Fact]
 	public void ThePurchaseTestScreenShowsTheUserAndFailureFromTheUnpaidStore()
 	{
-		using var game = new Game();
-		var text = game.Session.PurchaseTest();
-		Assert.Matches(@"id : \d+", text);
-		Assert.Contains("BillingProductId : diamond1", text);
-		Assert.EndsWith("Failure", text);
+		using (var game = new Game())
+		{
+			var text = game.Session.PurchaseTest();
+			Assert.Matches(@"id : \d+", text);
+			Assert.Contains("BillingProductId : diamond1", text);
+			Assert.EndsWith("Failure", text);
+		}
+		// An id the server does not know gets a status-false reply: the screen buys for nobody.
+		var save = Path.Combine(folder, "stranger");
+		Directory.CreateDirectory(save);
+		File.WriteAllText(Path.Combine(save, "GenerateId.txt"), "unknown");
+		int mark = Server.Mark;
+		using var stranger = new Game(save: save);
+		Assert.DoesNotContain("id :", stranger.Session.PurchaseTest());
+		Assert.Empty(Server.Received("billing/purchase", mark));
 	}
 
 	[Fact]

@@ -96,7 +96,7 @@ namespace Cross {
           result(json);
       };
 
-      return LoadMain(null, null, success);
+      return LoadMain(success, null, null);
     }
 
     /// <summary>
@@ -181,7 +181,7 @@ namespace Cross {
         }
       };
 
-      return LoadUserStatus(Utility.GenerateId, null, null, success);
+      return LoadUserStatus(Utility.GenerateId, success, null, null);
     }
 
     /// <summary>
@@ -223,7 +223,7 @@ namespace Cross {
         }
       };
 
-      return UserRegister(null, null, success);
+      return UserRegister(success, null, null);
     }
 
     /// <summary>
@@ -298,7 +298,7 @@ namespace Cross {
         }
       };
 
-      return UserLogin(generateId, appVer, null, null, success);
+      return UserLogin(generateId, appVer, success, null, null);
     }
 
     public static JsonOperation UserLogin(System.Action<JsonOperation> success, System.Action<JsonOperation> failure, System.Action<JsonOperation> @finally) {
@@ -336,7 +336,7 @@ namespace Cross {
         }
       };
 
-      return UpdateUserName(userName, null, null, success);
+      return UpdateUserName(userName, success, null, null);
     }
 
     /// <summary>
@@ -392,7 +392,7 @@ namespace Cross {
         }
       };
 
-      return UpdateCountryCode(countryCode, null, null, success);
+      return UpdateCountryCode(countryCode, success, null, null);
     }
 
     /// <summary>
