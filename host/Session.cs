@@ -148,14 +148,16 @@ public class Session
 		{
 			case "list": return string.Join("\n", Tappables().Select(Id).Distinct().OrderBy(x => x));
 			case "tap": return parts.Length > 1 && Tap(parts[1]) ? "tapped " + parts[1] : "nothing to tap: " + string.Join(" ", parts.Skip(1));
-			case "menu": Menu(int.Parse(parts[1])); return "menu " + parts[1];
-			case "wait": Wait(float.Parse(parts[1], CultureInfo.InvariantCulture)); return "waited " + parts[1] + " s";
+			case "menu" when parts.Length > 1 && int.TryParse(parts[1], out int n) && n >= 0 && n < Find("MenuIconGrid").transform.Cast<Transform>().Count():
+				Menu(n); return "menu " + parts[1];
+			case "wait" when parts.Length > 1 && float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
+				Wait(seconds); return "waited " + parts[1] + " s";
 			case "show": return Show();
 			case "pause": EngineHost.Broadcast("OnApplicationPause", true); return "paused";
 			case "resume": EngineHost.Broadcast("OnApplicationPause", false); Wait(FrameTime); return "resumed";
 			case "quit": EngineHost.Broadcast("OnApplicationQuit"); return null;
 			case "purchase": return PurchaseTest();
-			case "key": KeyTool(parts[1], parts[2]); return "key tool ran: " + parts[2] + " " + parts[1];
+			case "key" when parts.Length > 2 && new[] { "NewSetKey", "ReKey", "RejectKey" }.Contains(parts[2]): KeyTool(parts[1], parts[2]); return "key tool ran: " + parts[2] + " " + parts[1];
 			default: return "commands: list, tap TAG/NAME, menu N, wait S, show, pause, resume, quit, purchase, key FILE NewSetKey|ReKey|RejectKey";
 		}
 	}

@@ -114,7 +114,9 @@ public class ScreenTests
 	public void OnResumeTheTimeAwayCountsFromThePauseSave()
 	{
 		using var game = new Game("UPDATE mst_helper SET level=1 WHERE id=0");
+		game.Wait(120);
 		game.Session.Execute("pause");
+		Assert.InRange(Game.Field<DateTime>(game.Manager, "pauseTime"), DateTime.Now.AddSeconds(-5), DateTime.Now.AddSeconds(5));
 		Assert.False(Game.Active("CourseFromTimeMoneyButton"));
 		Scenes.Set(game.Manager, "pauseTime", DateTime.Now.AddSeconds(-700));
 		game.Session.Execute("resume");

@@ -14,9 +14,11 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; private set; }
 		public static float time { get; private set; }
-		public static float realtimeSinceStartup => time;
+		// Real seconds since the engine started, running on while paused; time is the frame clock.
+		static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+		public static float realtimeSinceStartup => (float)clock.Elapsed.TotalSeconds;
 		internal static void Advance(float dt) { deltaTime = dt; time += dt; }
-		internal static void Reset() { deltaTime = 0; time = 0; }
+		internal static void Reset() { deltaTime = 0; time = 0; clock.Restart(); }
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
