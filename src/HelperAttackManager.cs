@@ -25,8 +25,7 @@ public class HelperAttackManager : MonoBehaviour
         // Allocated before HelperEnableCheck, which writes into it for every helper.
         helperAttackEneble = new bool[playerHelper.Length];
         HelperEnableCheck();
-        // Started by name so the IEnumerator overload taking PlayerHelper[] is picked by the
-        // argument type.
+        // Started by name so that a restart can stop it by name.
         StartCoroutine("HelperAttack", playerHelper);
 
 
@@ -112,9 +111,9 @@ public class HelperAttackManager : MonoBehaviour
                     // Clears "Play" one frame later so the attack animation triggers once instead
                     // of looping.
                     StartCoroutine("PlayDefault", helperGrafic[i].animator);
-                    // Started with an int, so the HelperAttack(int) overload runs, not this loop
-                    // again.
-                    StartCoroutine("HelperAttack", i);
+                    // A name of its own, since a start by name does not pick an overload by
+                    // the argument's type.
+                    StartCoroutine("HelperAttackOnce", i);
                 }
             }
             yield return null;
@@ -127,7 +126,7 @@ public class HelperAttackManager : MonoBehaviour
         animator.SetBool("Play", false);
     }
 
-    IEnumerator HelperAttack(int num)
+    IEnumerator HelperAttackOnce(int num)
     {
         PlayerHelper helper = playerHelper[num];
         HelperGrafic gra = helperGrafic[num];

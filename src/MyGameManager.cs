@@ -622,6 +622,7 @@ public class MyGameManager : MonoBehaviour
 									{
 										crystalLabel.text = crystal.ToString();
 										StopCoroutine("UIPanelAlphaDownC");
+										UIPanelActiveChenge(true, crystalPanel);
 										StartCoroutine("UIPanelAlphaDownC", new object[2]
 										{
 											crystalPanel,

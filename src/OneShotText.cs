@@ -55,7 +55,7 @@ public class OneShotText : MonoBehaviour {
 
 		if(lerpPoint != Vector3.zero){
 			Vector3 lerp = transform.position + lerpPoint;
-			iTween.MoveTo(gameObject,lerpPoint,destoryTime);
+			iTween.MoveTo(gameObject,lerp,destoryTime);
 		}
 
 		if(UIlabel){
@@ -78,7 +78,7 @@ public class OneShotText : MonoBehaviour {
 		// seconds left gives alpha 0.5.
 		if( timeCount > (DestroyTime - 0.1f) ){
 			if(colorLerp)UIlabel.color =Color.Lerp(StartColor,Color.clear,timeCount);
-			var alpha = StartColor;
+			var alpha = colorLerp ? UIlabel.color : StartColor;
 			alpha.a = (DestroyTime-timeCount) * 10.0f;
 			UIlabel.color = alpha;
 		}

@@ -105,6 +105,7 @@ public class SQliteToClass : MonoBehaviour {
             }else{
                 Debug.Log("ERROR: the file DB named " +dbName +" doesn't exist in the StreamingAssets Folder, please copy it there.");
                 if(textMesh)textMesh.text = "ERROR: the file DB named " +dbName +" doesn't exist in the StreamingAssets Folder, please copy it there." ;
+                return;
             }
         }
         if(textMesh)textMesh.text = pathDB + "\n" + sourceCardDBPath;
@@ -113,6 +114,11 @@ public class SQliteToClass : MonoBehaviour {
 	// dxCallback用
 	public int callback(object arg,long length,	object value,object CluamNames)
 	{
+		// The arrays double when full, so a query may return more than 1000 rows.
+		if (callbackCount == queryResultText.Length) {
+			System.Array.Resize (ref queryResultText, callbackCount * 2);
+			System.Array.Resize (ref queryCluamText, callbackCount * 2);
+		}
 		queryCluamText[callbackCount] = (string[])CluamNames;
 		queryResultText[callbackCount] = (string[])value;
 		callbackCount++;

@@ -69,9 +69,8 @@ public class SlideFedeText : MonoBehaviour {
 			label[i].transform.parent = parent;
 			label[i].transform.localScale = localScale;
 			label[i].transform.localPosition = setPosi[i]+new Vector3(StartEndX * -1,0,0);
-			// Sprite names come from bossTexts by index, not from the text, so text longer than 4
-			// characters overruns the array.
-			label[i].GetComponent<UISprite> ().spriteName=bossTexts [i];
+			// Sprite names follow bossTexts' pattern: "text_" and the lowercased character.
+			label[i].GetComponent<UISprite> ().spriteName="text_"+char.ToLowerInvariant (oneText [i]);
 			// Earlier characters get a higher depth, so they draw on top.
 			label[i].GetComponent<UISprite> ().depth=70-i;
 			iTween.MoveTo(label[i],iTween.Hash("x",setPosi[i].x,"islocal",true,"time",slideTime));

@@ -96,15 +96,14 @@ public class UIPanelSenterVectorGet : MonoBehaviour {
 		}
 		
 		gameManager.MunuPanelChengeCall(chengeNum, backNum);
+		// backNum names the new panel before it fades in, so a change that interrupts the fade-in
+		// fades out and hides this panel.
+		backNum = chengeNum;
 		startFeardFlag = false;
 		StartCoroutine ("StartFeard");
 		while(startFeardFlag == false){
 			yield return null;
 		}
-		
-		// backNum updates only once the fade-in finishes. An interrupted change keeps the old
-		// value.
-		backNum = chengeNum;
 		
 		nowChenging = false;
 	}
@@ -144,6 +143,7 @@ public class UIPanelSenterVectorGet : MonoBehaviour {
 
 			endRecedeFlag = false;
 			nowChenging = true;
+			StopCoroutine ("NobiruConection");
 			StopCoroutine ("StartRecedeConection");
 			StartCoroutine ("StartRecedeConection");
 	}

@@ -84,6 +84,13 @@ public class ComponentTests : IDisposable
 		Assert.Equal(2f, label.transform.position.x, 3);
 		Run(0.6f);
 		Assert.False(label);
+
+		var lerped = Make<UILabel>("lerped");
+		Scenes.Set(lerped.gameObject.AddComponent<OneShotText>(), "UIlabel", lerped);
+		lerped.SendMessage("MoveText", new object[] { 1f, new Vector3(0, 1, 0), Vector3.zero, "3", Color.red, 1f, new Vector3(2, 0, 0) });
+		Run(0.5f);
+		Assert.Equal(2f, lerped.transform.position.x, 3);
+		Assert.True(lerped.transform.position.y > 0.1f);
 	}
 
 	[Fact]
@@ -106,6 +113,11 @@ public class ComponentTests : IDisposable
 		Assert.Equal(-97.5f, letters.Min(l => l.transform.localPosition.x), 1);
 		Run(3);
 		Assert.DoesNotContain(EngineHost.Objects, g => g.name == "letter(Clone)");
+
+		slide.OneAtTimeSliderText("STAGE", Vector3.zero, Vector3.one, 65);
+		Run(0.9f);
+		Assert.Equal(new[] { "text_s", "text_t", "text_a", "text_g", "text_e" }, EngineHost.Objects.Where(g => g.name == "letter(Clone)")
+			.OrderBy(l => l.transform.localPosition.x).Select(l => l.GetComponent<UISprite>().spriteName));
 	}
 
 	[Fact]

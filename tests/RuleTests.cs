@@ -75,6 +75,14 @@ public class RuleTests : IDisposable
 		Assert.Equal(60 * 2 * 90 / 100, cooking.cooks[0].cookingTime);
 		Assert.Equal(new[] { 0, 1, 1 }, cooking.haveSozaiNum.Take(3));
 		Assert.False(cooking.CookingStart(0));
+
+		cooking.cooks[19].level = 20;
+		cooking.CookingEffectUpdate(19);
+		cooking.haveSozaiNum[3] = 1;
+		Assert.True(cooking.CookingStart(1));
+		Assert.Equal(1, cooking.cooks[1].cookingTime);
+		cooking.CookingTimeDown(1, 1);
+		Assert.Equal(1, cooking.cooks[1].level);
 	}
 
 	[Fact]

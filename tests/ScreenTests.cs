@@ -90,6 +90,14 @@ public class ScreenTests
 		game.Wait(0.5f);
 		Assert.True(Game.Active("MenuPanel1"));
 		Assert.False(game.PanelOpen("crystalPanel"));
+
+		var center = Game.Find<UIPanelSenterVectorGet>();
+		center.SendMessage("CenterVectorGet", 2);
+		game.Wait(0.3f);
+		center.SendMessage("CenterVectorGet", 4);
+		game.Wait(0.6f);
+		Assert.True(Game.Active("MenuPanel4"));
+		Assert.False(Game.Active("MenuPanel2"));
 	}
 
 	static string Away(int seconds) => DateTime.Now.AddSeconds(-seconds).ToString();

@@ -170,6 +170,12 @@ public class ToolTests : IDisposable
 		File.SetLastWriteTimeUtc(Path.Combine(Application.streamingAssetsPath, "q.db"), DateTime.UtcNow.AddHours(1));
 		tool.QuerySetUp();
 		Assert.Equal("7", Money(tool, receiver));
+
+		Assert.True(tool.DatabaseOpen());
+		tool.QuerySend("WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 1001) SELECT i FROM n;", tool.callback, "Rows");
+		tool.DatabaseClose();
+		Assert.Equal(1001, receiver.rows[0]);
+		Assert.Equal("1001", ((string[][])receiver.rows[2])[1000][0]);
 	}
 
 	[Fact]
