@@ -29,15 +29,15 @@ namespace Cross {
 
     /// <summary>
     /// The design size in world units divided by orthographicSize. For example, (450, 800) at 100
-    /// pixels per unit with size 4 gives (1.125, 2), which is still 9:16. It is zero when either
-    /// divisor is zero.
+    /// pixels per unit with size 4 gives (1.125, 2), which is still 9:16. A zero pixels-per-unit
+    /// value falls back to 1, as in Reset; it is zero when orthographicSize is zero.
     /// </summary>
     public Vector2 Aspect {
       get {
-        if (this.pixcelsPerUnit == 0 || this.orthographicSize == 0) {
+        if (this.orthographicSize == 0) {
           return Vector2.zero;
         }
-        return this.origin / this.pixcelsPerUnit / this.orthographicSize;
+        return this.origin / (this.pixcelsPerUnit != 0 ? this.pixcelsPerUnit : 1f) / this.orthographicSize;
       }
     } 
 
@@ -61,6 +61,11 @@ namespace Cross {
     public void Reset() {
       if (this.target == null) {
         this.target = this.gameObject.GetComponent<Camera>();
+      }
+      // With no camera found, Adjust's own check logs it and nothing is set.
+      if (this.target == null) {
+        Adjust(this.target, 0f, 0f);
+        return;
       }
       // A zero pixels-per-unit value falls back to 1 so the division cannot fail.
       var orthographicOriginSize = this.origin / (this.pixcelsPerUnit != 0 ? this.pixcelsPerUnit : 1f);

@@ -27,7 +27,7 @@ namespace Cross {
         return null;
       }
       // The 1x1 size is only a placeholder; LoadImage resizes the texture to the decoded image.
-      Texture2D pic = new Texture2D(1, 1, TextureFormat.ARGB32, false);
+      Texture2D pic = new Texture2D(1, 1, textureFormat, false);
       pic.LoadImage(bytes);
       // The filter mode is set after loading, because LoadImage replaces the texture contents.
       pic.filterMode = filterMode;

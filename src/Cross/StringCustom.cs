@@ -176,9 +176,9 @@ namespace Cross {
 				return before;
 			}
 
-			// Placeholders are "#0", "#1" and so on, and they are replaced in index order, so "#1"
-			// also matches the start of "#10" and is swapped before "#10" is reached.
-			for (int i = 0, n = after.Length; i < n; i++) {
+			// Placeholders are "#0", "#1" and so on, and they are replaced from the highest index
+			// down, so "#10" is swapped before "#1" could match its start.
+			for (int i = after.Length - 1; i >= 0; i--) {
 				// A null or empty value leaves its placeholder in the text.
 				if (string.IsNullOrEmpty(after[i])) {
 					continue;
