@@ -529,7 +529,7 @@ public class MyGameManager : MonoBehaviour
 			}
 			if (buttonTap)
 			{
-				Vector3 squareScreenPos = NGUICamera.WorldToScreenPoint(base.transform.position);
+				Vector3 squareScreenPos = NGUICamera.WorldToScreenPoint(transform.position);
 				float x = Input.mousePosition.x;
 				float y = Input.mousePosition.y;
 				Vector3 checkPointVector = NGUICamera.ScreenToWorldPoint(new Vector3(x, y, squareScreenPos.z));
@@ -539,7 +539,7 @@ public class MyGameManager : MonoBehaviour
 				{
 					for (int i = 0; i < responce.Length; i++)
 					{
-						if ((bool)responce[i].collider)
+						if (responce[i].collider)
 						{
 							if (responce[i].collider.tag == "coin")
 							{
@@ -733,7 +733,7 @@ public class MyGameManager : MonoBehaviour
 		}
 		if (Input.GetMouseButton(0) || Input.GetMouseButtonUp(0))
 		{
-			Vector3 squareScreenPos2 = NGUICamera.WorldToScreenPoint(base.transform.position);
+			Vector3 squareScreenPos2 = NGUICamera.WorldToScreenPoint(transform.position);
 			float x2 = Input.mousePosition.x;
 			float y2 = Input.mousePosition.y;
 			Vector3 checkPointVector2 = NGUICamera.ScreenToWorldPoint(new Vector3(x2, y2, squareScreenPos2.z));
@@ -743,7 +743,7 @@ public class MyGameManager : MonoBehaviour
 			{
 				for (int k = 0; k < responce2.Length; k++)
 				{
-					if ((bool)responce2[k].collider && responce2[k].collider.name == "TapMunuErea")
+					if (responce2[k].collider && responce2[k].collider.name == "TapMunuErea")
 					{
 						isTapBan = true;
 						break;
@@ -882,7 +882,7 @@ public class MyGameManager : MonoBehaviour
 		if (crystalPayTreasure)
 		{
 			TreasureMonster component = gameObject.GetComponent<TreasureMonster>();
-			if ((bool)component)
+			if (component)
 			{
 				component.startRotate = true;
 				component.autoDeath = true;
@@ -1221,7 +1221,7 @@ public class MyGameManager : MonoBehaviour
 					// rounded. Example: highest stage 100 gives 5^1.03 ≈ 5, so 6 materials before
 					// the cook 18 multiplier. Below 60 the base is negative and Math.Pow returns
 					// NaN, which the >= 1 check drops.
-					int restartPlus = (int)Math.Round(Math.Pow((double)(restart / 10 - 5), 1.03));
+					int restartPlus = (int)Math.Round(Math.Pow(restart / 10 - 5, 1.03));
 					Debug.Log("restart rate " + restartPlus);
 					if (restartPlus >= 1)
 					{
@@ -1293,7 +1293,7 @@ public class MyGameManager : MonoBehaviour
 					if (crystalPayGetManeyLabel == null)
 					{
 						GameObject gameObject2 = GameObject.Find("crystalPayGetManeyLabel");
-						if ((bool)gameObject2)
+						if (gameObject2)
 						{
 							crystalPayGetManeyLabel = gameObject2.GetComponent<UILabel>();
 						}
@@ -1392,7 +1392,7 @@ public class MyGameManager : MonoBehaviour
 			if (crystalPayGetManeyLabel == null)
 			{
 				GameObject gameObject = GameObject.Find("crystalPayGetManeyLabel");
-				if ((bool)gameObject)
+				if (gameObject)
 				{
 					crystalPayGetManeyLabel = gameObject.GetComponent<UILabel>();
 				}
@@ -1475,16 +1475,16 @@ public class MyGameManager : MonoBehaviour
 				{
 					confirmationMessageLabel.text = "Do you want to win the" + setString + "Coin \nto see the ad?";
 				}
-				confirmationPanel.gameObject.name = 0.ToString();
+				confirmationPanel.gameObject.name = "0";
 				if (unityAdsButtonCustom == null)
 				{
 					GameObject gameObject = GameObject.Find("yes");
-					if ((bool)gameObject)
+					if (gameObject)
 					{
 						unityAdsButtonCustom = gameObject.GetComponent<UnityAdsButtonCustom>();
 					}
 				}
-				if ((bool)unityAdsButtonCustom)
+				if (unityAdsButtonCustom)
 				{
 					unityAdsButtonCustom.presentType = UnityAdsButtonCustom.PresentType.Money;
 				}
@@ -1503,16 +1503,16 @@ public class MyGameManager : MonoBehaviour
 				{
 					confirmationMessageLabel.text = "Do you want to win the" + setString2 + "Crystal \nto see the ad?";
 				}
-				confirmationPanel.gameObject.name = 0.ToString();
+				confirmationPanel.gameObject.name = "0";
 				if (unityAdsButtonCustom == null)
 				{
 					GameObject gameObject2 = GameObject.Find("yes");
-					if ((bool)gameObject2)
+					if (gameObject2)
 					{
 						unityAdsButtonCustom = gameObject2.GetComponent<UnityAdsButtonCustom>();
 					}
 				}
-				if ((bool)unityAdsButtonCustom)
+				if (unityAdsButtonCustom)
 				{
 					unityAdsButtonCustom.presentType = UnityAdsButtonCustom.PresentType.Crystal;
 				}
@@ -1686,7 +1686,7 @@ public class MyGameManager : MonoBehaviour
 		for (int i = 0; i < MenuIconNewLabel.Length; i++)
 		{
 			NewLabelActiveChenge(MenuIconNewLabelFlag[i], MenuIconNewLabel[i]);
-			if ((bool)MenuIconNewLabel_2[i])
+			if (MenuIconNewLabel_2[i])
 			{
 				NewLabelActiveChenge(MenuIconNewLabelFlag[i], MenuIconNewLabel_2[i]);
 			}
@@ -2197,7 +2197,7 @@ public class MyGameManager : MonoBehaviour
 	{
 		string afterText = ChengeDigitM(value);
 		string[] afterTexts = afterText.Split('.');
-		afterText = afterTexts[0].ToString();
+		afterText = afterTexts[0];
 		// int.Parse throws if the formatted text has no point and is still longer than int can
 		// hold. Values of 999 or less come back unchanged.
 		return int.Parse(afterText);
