@@ -733,17 +733,17 @@ public class MyGameManager : MonoBehaviour
 		}
 		if (Input.GetMouseButton(0) || Input.GetMouseButtonUp(0))
 		{
-			Vector3 squareScreenPos2 = NGUICamera.WorldToScreenPoint(transform.position);
-			float x2 = Input.mousePosition.x;
-			float y2 = Input.mousePosition.y;
-			Vector3 checkPointVector2 = NGUICamera.ScreenToWorldPoint(new Vector3(x2, y2, squareScreenPos2.z));
-			Vector2 checkPoint2 = new Vector2(checkPointVector2.x, checkPointVector2.y);
-			RaycastHit2D[] responce2 = Physics2D.RaycastAll(checkPoint2, -Vector2.up, 0.1f);
-			if (responce2 != null)
+			Vector3 squareScreenPos = NGUICamera.WorldToScreenPoint(transform.position);
+			float x = Input.mousePosition.x;
+			float y = Input.mousePosition.y;
+			Vector3 checkPointVector = NGUICamera.ScreenToWorldPoint(new Vector3(x, y, squareScreenPos.z));
+			Vector2 checkPoint = new Vector2(checkPointVector.x, checkPointVector.y);
+			RaycastHit2D[] responce = Physics2D.RaycastAll(checkPoint, -Vector2.up, 0.1f);
+			if (responce != null)
 			{
-				for (int k = 0; k < responce2.Length; k++)
+				for (int k = 0; k < responce.Length; k++)
 				{
-					if (responce2[k].collider && responce2[k].collider.name == "TapMunuErea")
+					if (responce[k].collider && responce[k].collider.name == "TapMunuErea")
 					{
 						isTapBan = true;
 						break;
@@ -1216,12 +1216,12 @@ public class MyGameManager : MonoBehaviour
 				int resultMaterialValue = 1;
 				if (achieveVaule[4] > BigInteger.Zero)
 				{
-					int restart = int.Parse(achieveVaule[1].ToString());
+					int heightestStage = int.Parse(achieveVaule[1].ToString());
 					// The bonus grows only when the highest stage passes 60: (stage/10 - 5)^1.03,
 					// rounded. Example: highest stage 100 gives 5^1.03 ≈ 5, so 6 materials before
 					// the cook 18 multiplier. Below 60 the base is negative and Math.Pow returns
 					// NaN, which the >= 1 check drops.
-					int restartPlus = (int)Math.Round(Math.Pow(restart / 10 - 5, 1.03));
+					int restartPlus = (int)Math.Round(Math.Pow(heightestStage / 10 - 5, 1.03));
 					Debug.Log("restart rate " + restartPlus);
 					if (restartPlus >= 1)
 					{
@@ -1292,10 +1292,10 @@ public class MyGameManager : MonoBehaviour
 				{
 					if (crystalPayGetManeyLabel == null)
 					{
-						GameObject gameObject2 = GameObject.Find("crystalPayGetManeyLabel");
-						if (gameObject2)
+						GameObject gameObject = GameObject.Find("crystalPayGetManeyLabel");
+						if (gameObject)
 						{
-							crystalPayGetManeyLabel = gameObject2.GetComponent<UILabel>();
+							crystalPayGetManeyLabel = gameObject.GetComponent<UILabel>();
 						}
 					}
 					if (crystalPayGetManeyLabel != null)
@@ -1492,24 +1492,24 @@ public class MyGameManager : MonoBehaviour
 			else if (lottery <= 70)
 			{
 				UIPanelActiveChenge(true, confirmationPanel);
-				BigInteger kotei2 = new BigInteger(5);
-				string setString2 = kotei2.ToString();
+				BigInteger kotei = new BigInteger(5);
+				string setString = kotei.ToString();
 				confirmationMessageLabel.gameObject.name = "crystal";
 				if (settingManager.SettingOn[2])
 				{
-					confirmationMessageLabel.text = "広告を見て" + setString2 + "クリスタルを\n獲得しますか？";
+					confirmationMessageLabel.text = "広告を見て" + setString + "クリスタルを\n獲得しますか？";
 				}
 				else
 				{
-					confirmationMessageLabel.text = "Do you want to win the" + setString2 + "Crystal \nto see the ad?";
+					confirmationMessageLabel.text = "Do you want to win the" + setString + "Crystal \nto see the ad?";
 				}
 				confirmationPanel.gameObject.name = "0";
 				if (unityAdsButtonCustom == null)
 				{
-					GameObject gameObject2 = GameObject.Find("yes");
-					if (gameObject2)
+					GameObject gameObject = GameObject.Find("yes");
+					if (gameObject)
 					{
-						unityAdsButtonCustom = gameObject2.GetComponent<UnityAdsButtonCustom>();
+						unityAdsButtonCustom = gameObject.GetComponent<UnityAdsButtonCustom>();
 					}
 				}
 				if (unityAdsButtonCustom)
@@ -1540,11 +1540,11 @@ public class MyGameManager : MonoBehaviour
 				else
 				{
 					Debug.Log("hit helper id = " + slect);
-					GameObject gameObject3 = (GameObject)UnityEngine.Object.Instantiate(treasureToHelperEffect, position, Quaternion.identity);
-					gameObject3.transform.parent = GamePanel.transform;
-					gameObject3.transform.localScale = Vector3.one;
-					iTween.MoveTo(gameObject3, helperAttackManager.HelperPositionRetuen(slect), 3f);
-					UnityEngine.Object.Destroy(gameObject3, 3f);
+					GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(treasureToHelperEffect, position, Quaternion.identity);
+					gameObject.transform.parent = GamePanel.transform;
+					gameObject.transform.localScale = Vector3.one;
+					iTween.MoveTo(gameObject, helperAttackManager.HelperPositionRetuen(slect), 3f);
+					UnityEngine.Object.Destroy(gameObject, 3f);
 					StartCoroutine("TreasureHelperPowerUp", slect);
 				}
 			}
@@ -2362,13 +2362,13 @@ public class MyGameManager : MonoBehaviour
 			if (isOK)
 			{
 				BigInteger intiValue = BigInteger.Parse(resultText) * initials;
-				string text2 = intiValue.ToString();
-				string text3 = string.Empty;
-				for (int i = 0; i < text2.Length - 1; i++)
+				string intiText = intiValue.ToString();
+				string intiResultText = string.Empty;
+				for (int i = 0; i < intiText.Length - 1; i++)
 				{
-					text3 = text3 + text2[i] + string.Empty;
+					intiResultText = intiResultText + intiText[i] + string.Empty;
 				}
-				resultValue = BigInteger.Parse(text3);
+				resultValue = BigInteger.Parse(intiResultText);
 			}
 			else
 			{

@@ -165,37 +165,37 @@ public class SkillManager : MonoBehaviour {
 		// Effect value for skill id num at skillLevel. Example: critical (0) at level 2 gives
 		// 30*2+20 = 80. The result only ever grows with level, so the display shows a positive
 		// gain.
-		int num2=0;
+		int value=0;
 		//カスタマイズ良
 		//各スキルの効果上昇値
 		//クリティカル
 		if (num == 0) {
-			num2 = (30 * skillLevel) + 20;
+			value = (30 * skillLevel) + 20;
 		//タップ連打
 		} else if (num == 1) {
-			num2 = 70 * (skillLevel+1);
+			value = 70 * (skillLevel+1);
 		//支援
 		} else if (num == 2) {
-			num2 = (25* skillLevel) + 100;
+			value = (25* skillLevel) + 100;
 		//炸裂撃
 		} else if (num == 3) {
-			num2 = (3*skillLevel)+1;
+			value = (3*skillLevel)+1;
 		//凄撃
 		} else if (num == 4) {
-			num2 = (3*skillLevel)+7;
+			value = (3*skillLevel)+7;
 		//短縮
 		} else if (num == 5) {
-			num2 = (2*skillLevel)+1;
+			value = (2*skillLevel)+1;
 		//影分身(仮実装)
 		}else if(num == 6){
 			// Id 6 has a fixed value of 1 whatever the level.
-			num2=1;
+			value=1;
 		} else {
 			Debug.LogError ("unknown skill num");
 			// Unknown ids log an error and fall back to 1 rather than throwing.
-			num2 = 1;
+			value = 1;
 		}
-		return new BigInteger (num2);
+		return new BigInteger (value);
       }
 
 
@@ -592,7 +592,7 @@ public class SkillManager : MonoBehaviour {
 			if (rand <= 33) {
 				dmg = dmg *new BigInteger(150)/new BigInteger(100);
 			}else if(rand<=66){
-				dmg = dmg *new BigInteger(playerSkillLevelMax)/new BigInteger(100);
+				dmg = dmg *new BigInteger(50)/new BigInteger(100);
 			}
 			gameManager.TapAttack (dmg,3);
 			gameManager.GamePanelShake (25, 0.2f);
