@@ -355,7 +355,7 @@ public class HelperManager : MonoBehaviour
 	public float[] AllHelpersSkillValueSumUpdata(PlayerHelper[] helper)
 	{
 		int helperAmount = helper.Length;
-		float[] skillsum = new float[8];
+		float[] skillsum = new float[(int)SkillType.length];
 		for(int i = 0;i < helperAmount;i++)
 		{
 			for(int skillNum = 0;skillNum < helper[i].skillUps.Length;skillNum++)

@@ -127,7 +127,7 @@ public class MyGameManager : MonoBehaviour
 	public bool[] MenuIconNewLabelFlag = new bool[6];
 	public BigInteger helperDpsSum = new BigInteger(0);
 	[HideInInspector]
-	public BigInteger[] achieveVaule = new BigInteger[8];
+	public BigInteger[] achieveVaule = new BigInteger[(int)AchieveType.Length];
 	private int RareEnemyDefaultEncountV = 2;
 	private BigInteger tapDamage;
 	private float[] helperSkillDamageUps;
@@ -187,8 +187,8 @@ public class MyGameManager : MonoBehaviour
 	private int nowSelectCoolDownNum;
 	private int nowMenuPanelNum;
 	private DateTime pauseTime;
-	private BigInteger[] NowPowData = new BigInteger[80];
-	private int[] PowDataLevel = new int[80];
+	private BigInteger[] NowPowData = new BigInteger[(int)PowType.Length];
+	private int[] PowDataLevel = new int[(int)PowType.Length];
 	private bool gameStartTimeNotSet;
 	private DateTime endTime;
 
@@ -300,7 +300,7 @@ public class MyGameManager : MonoBehaviour
 		allUIRoot.SetActive(true);
 		startStageNum = nowStageNum;
 		startHelperUnlock = helperUnlockCount;
-		for (int j = 0; j < 8; j++)
+		for (int j = 0; j < (int)AchieveType.Length; j++)
 		{
 			achieveManager.NowGetedAchieveCountUpDate(j);
 			achieveManager.TextUpdate(j);
@@ -1069,7 +1069,7 @@ public class MyGameManager : MonoBehaviour
 		}
 		// The PowCalculation caches have to be cleared with the levels, or level 1 would reuse
 		// powers from before the restart.
-		for (int i = 0; i < 80; i++)
+		for (int i = 0; i < (int)PowType.Length; i++)
 		{
 			NowPowData[i] = BigInteger.Zero;
 			PowDataLevel[i] = 0;
@@ -1321,8 +1321,8 @@ public class MyGameManager : MonoBehaviour
 		}
 		else
 		{
-			// Id 8 is the rare enemy (RareEnemyId): 10 times the base drop, split into 10 coins.
-			if (deadEnemy.id == 8)
+			// The rare enemy gives 10 times the base drop, split into 10 coins.
+			if (deadEnemy.id == RareEnemyId)
 			{
 				dropMoney = battleManager.setEnemyDropMoney * new BigInteger(10);
 				moneyParts = 10;
@@ -2104,7 +2104,7 @@ public class MyGameManager : MonoBehaviour
 		UIPanelActiveChenge(false, BuyMasseagePanel);
 		UIPanelActiveChenge(false, FailureMessagePanel);
 		skillManager.PlayerSkillInfoRewrite(player, player.playerSkills);
-		for (int i = 0; i < 8; i++)
+		for (int i = 0; i < (int)AchieveType.Length; i++)
 		{
 			achieveManager.TextUpdate(i);
 		}
@@ -2483,7 +2483,7 @@ public class MyGameManager : MonoBehaviour
 		string[][] resultColumn = (string[][])getMessage[3];
 		string stringingResult = string.Empty;
 		// Replaces the array, so counters with no matching column stay at zero.
-		achieveVaule = new BigInteger[8];
+		achieveVaule = new BigInteger[(int)AchieveType.Length];
 		stringingResult = stringingResult + "achieveVaule length = " + achieveVaule.Length + "\n";
 		for (int r = 0; r < row; r++)
 		{

@@ -30,7 +30,7 @@ public class PlayerHelper{
 	/// <summary>
 	/// Fixed at eight entries; indexes past seven throw.
 	/// </summary>
-	public float[]	skillUps = new float[8];
+	public float[]	skillUps = new float[(int)SkillType.length];
 	
     public System.Numerics.BigInteger dps;  // Dps
 

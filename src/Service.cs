@@ -25,7 +25,7 @@ public static class Service
 			failure: null,
 			@finally: null,
 			parameter: new object[] {
-				"type", 2,
+				"type", (int)CommonHistoryType.Billing,
 				"string01", Utility.GenerateId, //GenerateId
 				"string02", null, //string02
 				"string03", null, //string03
@@ -80,7 +80,7 @@ public static class Service
 			failure: null,
 			@finally: null,
 			parameter: new object[] {
-				"type", 3, //3:Achievement
+				"type", (int)CommonHistoryType.Achievement,
 				"string01", Utility.GenerateId, //GenerateId
 				"string02", null, //string02
 				"string03", null, //string03
