@@ -216,7 +216,7 @@ public class MyGameManager : MonoBehaviour
 		string amString = BigIntegerToIntInteger(money).ToString();
 		NumberUnit amStringNumberUnit = BigIntegerToNumberUnit(money);
 		Debug.Log("nowStageNum" + nowStageNum);
-		Debug.Log("restart" + int.Parse(achieveVaule[4].ToString()));
+		Debug.Log("restart" + int.Parse(achieveVaule[(int)AchieveType.totalRestart].ToString()));
 		Debug.Log("helperId" + helperId);
 		Debug.Log("bmString" + int.Parse(bmString));
 		Debug.Log("bmStringNumberUnit" + bmStringNumberUnit);
@@ -226,7 +226,7 @@ public class MyGameManager : MonoBehaviour
 		Debug.Log("dpsStringNumberUnit" + dpsStringNumberUnit);
 		Debug.Log("otgString" + int.Parse(otgString));
 		Debug.Log("otgStringNumberUnit" + otgStringNumberUnit);
-		AAAAAA.Finish(1, nowStageNum, int.Parse(achieveVaule[4].ToString()), helperId, int.Parse(bmString), bmStringNumberUnit, int.Parse(amString), amStringNumberUnit, int.Parse(dpsString), dpsStringNumberUnit, int.Parse(otgString), otgStringNumberUnit);
+		AAAAAA.Finish(1, nowStageNum, int.Parse(achieveVaule[(int)AchieveType.totalRestart].ToString()), helperId, int.Parse(bmString), bmStringNumberUnit, int.Parse(amString), amStringNumberUnit, int.Parse(dpsString), dpsStringNumberUnit, int.Parse(otgString), otgStringNumberUnit);
 	}
 
 	/// <summary>
@@ -718,8 +718,8 @@ public class MyGameManager : MonoBehaviour
 								}
 								effectManager.PlayerAttackEffectCreate(battleManager.ReturnPlayerSpritePosi());
 								soundManager.SEPlay(0);
-								achieveVaule[3] += BigInteger.One;
-								achieveManager.TextUpdate(3);
+								achieveVaule[(int)AchieveType.totalTapCount] += BigInteger.One;
+								achieveManager.TextUpdate((int)AchieveType.totalTapCount);
 								tapAttackFlag = true;
 							}
 						}
@@ -1074,7 +1074,7 @@ public class MyGameManager : MonoBehaviour
 			NowPowData[i] = BigInteger.Zero;
 			PowDataLevel[i] = 0;
 		}
-		achieveVaule[4] += BigInteger.One;
+		achieveVaule[(int)AchieveType.totalRestart] += BigInteger.One;
 		helperUnlockCount = 0;
 		player.UnlockSkillCount = 0;
 		skillManager.ButtonSpriteColorChenge(player, money);
@@ -1100,7 +1100,7 @@ public class MyGameManager : MonoBehaviour
 		// as well.
 		money = BigInteger.Zero;
 		MoneyLabelRewrite();
-		int value = int.Parse(achieveVaule[4].ToString());
+		int value = int.Parse(achieveVaule[(int)AchieveType.totalRestart].ToString());
 		Service.UpdateRestart(value);
 		Debug.Log("UpdateRestart : " + value);
 		GameDataSendDatabase();
@@ -1214,9 +1214,9 @@ public class MyGameManager : MonoBehaviour
 				int material = stages[nowStageNum].materialId;
 				Debug.Log("DropMaterial" + material);
 				int resultMaterialValue = 1;
-				if (achieveVaule[4] > BigInteger.Zero)
+				if (achieveVaule[(int)AchieveType.totalRestart] > BigInteger.Zero)
 				{
-					int heightestStage = int.Parse(achieveVaule[1].ToString());
+					int heightestStage = int.Parse(achieveVaule[(int)AchieveType.heightestStage].ToString());
 					// The bonus grows only when the highest stage passes 60: (stage/10 - 5)^1.03,
 					// rounded. Example: highest stage 100 gives 5^1.03 ≈ 5, so 6 materials before
 					// the cook 18 multiplier. Below 60 the base is negative and Math.Pow returns
@@ -1274,15 +1274,15 @@ public class MyGameManager : MonoBehaviour
 				battleManager.setEnemyDropMoney += battleManager.EnemyDropMoneyDecide();
 				// Highest stage is stored 1-based, and the server hears about it only when it
 				// rises.
-				if (achieveVaule[1] < new BigInteger(nowStageNum + 1))
+				if (achieveVaule[(int)AchieveType.heightestStage] < new BigInteger(nowStageNum + 1))
 				{
-					achieveVaule[1] = new BigInteger(nowStageNum + 1);
-					achieveManager.TextUpdate(1);
+					achieveVaule[(int)AchieveType.heightestStage] = new BigInteger(nowStageNum + 1);
+					achieveManager.TextUpdate((int)AchieveType.heightestStage);
 					Service.UpdateStage(nowStageNum + 1);
 					Debug.Log("UpdateStage" + (nowStageNum + 1));
 				}
-				achieveVaule[2] += BigInteger.One;
-				achieveManager.TextUpdate(2);
+				achieveVaule[(int)AchieveType.totalStageCount] += BigInteger.One;
+				achieveManager.TextUpdate((int)AchieveType.totalStageCount);
 				// The background moves every 5 stages.
 				if (nowStageNum % 5 == 0)
 				{
@@ -1344,8 +1344,8 @@ public class MyGameManager : MonoBehaviour
 			// label stays at length/length.
 			if (stageProgressCount <= stages[nowStageNum].length)
 			{
-				achieveVaule[2] += BigInteger.One;
-				achieveManager.TextUpdate(2);
+				achieveVaule[(int)AchieveType.totalStageCount] += BigInteger.One;
+				achieveManager.TextUpdate((int)AchieveType.totalStageCount);
 			}
 		}
 		dropMoney = dropMoney * new BigInteger(cookingManager.cooks[13].effectValue) / new BigInteger(100);
@@ -1355,8 +1355,8 @@ public class MyGameManager : MonoBehaviour
 		{
 			dropMoney = dropMoney * new BigInteger(90) / new BigInteger(100);
 		}
-		achieveVaule[0] += BigInteger.One;
-		achieveManager.TextUpdate(0);
+		achieveVaule[(int)AchieveType.totalEnemyKill] += BigInteger.One;
+		achieveManager.TextUpdate((int)AchieveType.totalEnemyKill);
 		if (stageProgressCount <= stages[nowStageNum].length)
 		{
 			stageProgressLabel.text = stageProgressCount + "/" + stages[nowStageNum].length;
@@ -1549,8 +1549,8 @@ public class MyGameManager : MonoBehaviour
 				}
 			}
 		}
-		achieveVaule[6] += BigInteger.One;
-		achieveManager.TextUpdate(6);
+		achieveVaule[(int)AchieveType.totalFairyGet] += BigInteger.One;
+		achieveManager.TextUpdate((int)AchieveType.totalFairyGet);
 	}
 
 	/// <summary>
@@ -1809,8 +1809,8 @@ public class MyGameManager : MonoBehaviour
 			{
 				SendStatus(buttonId, beforeMoney);
 			}
-			achieveVaule[5] += BigInteger.One;
-			achieveManager.TextUpdate(5);
+			achieveVaule[(int)AchieveType.totalHelperLevelupCount] += BigInteger.One;
+			achieveManager.TextUpdate((int)AchieveType.totalHelperLevelupCount);
 		}
 		else
 		{
@@ -1979,8 +1979,8 @@ public class MyGameManager : MonoBehaviour
 			if (cookingManager.CookingStart(id))
 			{
 				soundManager.SEPlay(1);
-				achieveVaule[7] += BigInteger.One;
-				achieveManager.TextUpdate(7);
+				achieveVaule[(int)AchieveType.totalCookingCount] += BigInteger.One;
+				achieveManager.TextUpdate((int)AchieveType.totalCookingCount);
 			}
 			else if (cookingManager.cooks[id].cookingTime > 0)
 			{
@@ -2431,7 +2431,7 @@ public class MyGameManager : MonoBehaviour
 		// pauseTime marks when the save happened, so the next resume measures idle time from here.
 		pauseTime = courseDateTime;
 		Debug.Log(money.ToString());
-		sqliteScript.QuerySend("UPDATE mst_game SET money=\"" + money.ToString() + "\", crystal=" + crystal + ", now_stage_num=" + nowStageNum + ", stage_progress_count=" + stageProgressCount + ", set_enemy_hp=\"" + battleManager.setEnemyHP.ToString() + "\", set_enemy_drop_money=\"" + battleManager.setEnemyDropMoney.ToString() + "\", total_enemy_kill=" + achieveVaule[0].ToString() + ", heightest_stage=" + achieveVaule[1].ToString() + ", total_stage_count=" + achieveVaule[2].ToString() + ", total_tap_count=" + achieveVaule[3].ToString() + ", total_restart=" + achieveVaule[4].ToString() + ", total_helper_levelup_count=" + achieveVaule[5].ToString() + ", total_fairy_get=" + achieveVaule[6].ToString() + ", total_cooking_count=" + achieveVaule[7].ToString() + ", height_helper_dps=\"" + heightHelperDps.ToString() + "\", height_tap_damege=\"" + heightTapDamege.ToString() + "\", height_have_money=\"" + heightHaveMoney.ToString() + "\";");
+		sqliteScript.QuerySend("UPDATE mst_game SET money=\"" + money.ToString() + "\", crystal=" + crystal + ", now_stage_num=" + nowStageNum + ", stage_progress_count=" + stageProgressCount + ", set_enemy_hp=\"" + battleManager.setEnemyHP.ToString() + "\", set_enemy_drop_money=\"" + battleManager.setEnemyDropMoney.ToString() + "\", total_enemy_kill=" + achieveVaule[(int)AchieveType.totalEnemyKill].ToString() + ", heightest_stage=" + achieveVaule[(int)AchieveType.heightestStage].ToString() + ", total_stage_count=" + achieveVaule[(int)AchieveType.totalStageCount].ToString() + ", total_tap_count=" + achieveVaule[(int)AchieveType.totalTapCount].ToString() + ", total_restart=" + achieveVaule[(int)AchieveType.totalRestart].ToString() + ", total_helper_levelup_count=" + achieveVaule[(int)AchieveType.totalHelperLevelupCount].ToString() + ", total_fairy_get=" + achieveVaule[(int)AchieveType.totalFairyGet].ToString() + ", total_cooking_count=" + achieveVaule[(int)AchieveType.totalCookingCount].ToString() + ", height_helper_dps=\"" + heightHelperDps.ToString() + "\", height_tap_damege=\"" + heightTapDamege.ToString() + "\", height_have_money=\"" + heightHaveMoney.ToString() + "\";");
 		sqliteScript.QuerySend("UPDATE mst_player SET level=" + player.level + ", one_tap_damege=\"" + player.OnetapDamege + "\", level_up_cost=\"" + player.LevelUpCost + "\";");
 		for (int i = 0; i < player.playerSkills.Length; i++)
 		{
@@ -2532,35 +2532,35 @@ public class MyGameManager : MonoBehaviour
 				}
 				else if (resultColumn[r][l] == "total_enemy_kill")
 				{
-					achieveVaule[0] = BigInteger.Parse(result[r][l]);
+					achieveVaule[(int)AchieveType.totalEnemyKill] = BigInteger.Parse(result[r][l]);
 				}
 				else if (resultColumn[r][l] == "heightest_stage")
 				{
-					achieveVaule[1] = BigInteger.Parse(result[r][l]);
+					achieveVaule[(int)AchieveType.heightestStage] = BigInteger.Parse(result[r][l]);
 				}
 				else if (resultColumn[r][l] == "total_stage_count")
 				{
-					achieveVaule[2] = BigInteger.Parse(result[r][l]);
+					achieveVaule[(int)AchieveType.totalStageCount] = BigInteger.Parse(result[r][l]);
 				}
 				else if (resultColumn[r][l] == "total_tap_count")
 				{
-					achieveVaule[3] = BigInteger.Parse(result[r][l]);
+					achieveVaule[(int)AchieveType.totalTapCount] = BigInteger.Parse(result[r][l]);
 				}
 				else if (resultColumn[r][l] == "total_restart")
 				{
-					achieveVaule[4] = BigInteger.Parse(result[r][l]);
+					achieveVaule[(int)AchieveType.totalRestart] = BigInteger.Parse(result[r][l]);
 				}
 				else if (resultColumn[r][l] == "total_helper_levelup_count")
 				{
-					achieveVaule[5] = BigInteger.Parse(result[r][l]);
+					achieveVaule[(int)AchieveType.totalHelperLevelupCount] = BigInteger.Parse(result[r][l]);
 				}
 				else if (resultColumn[r][l] == "total_fairy_get")
 				{
-					achieveVaule[6] = BigInteger.Parse(result[r][l]);
+					achieveVaule[(int)AchieveType.totalFairyGet] = BigInteger.Parse(result[r][l]);
 				}
 				else if (resultColumn[r][l] == "total_cooking_count")
 				{
-					achieveVaule[7] = BigInteger.Parse(result[r][l]);
+					achieveVaule[(int)AchieveType.totalCookingCount] = BigInteger.Parse(result[r][l]);
 				}
 				else if (resultColumn[r][l] == "height_helper_dps")
 				{
