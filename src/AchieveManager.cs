@@ -60,7 +60,7 @@ public class AchieveManager : MonoBehaviour {
 	}
 
 	public void TextUpdate(int id){
-		string name = settingManager.SettingOn[2] ? namesJp[id] : namesEn[id];
+		string name = settingManager.SettingOn[(int)SettingType.Language] ? namesJp[id] : namesEn[id];
 		if (AchieveLevel[id] < goalCount) {
 			achieveNameLabel[id].text = name + " " + goals[id][AchieveLevel[id]];
 			achieveValueLabel[id].text = gameManager.ChengeDigitM(gameManager.achieveVaule[id]) + "/" + gameManager.ChengeDigitM(new BigInteger(goals[id][AchieveLevel[id]]));

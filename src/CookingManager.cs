@@ -142,15 +142,15 @@ public class CookingManager: MonoBehaviour {
 		for (int i = 0; i < cookButton.Length; i++) {
 			if (cooks [i].level == 0) {
 				cookButton [i].cookingLevelLabel.text = string.Empty;
-				// SettingOn[2] picks the Japanese texts.
-				if (settingManager.SettingOn [2]) {
+				// The language setting on picks the Japanese texts.
+				if (settingManager.SettingOn [(int)SettingType.Language]) {
 					cookButton [i].cookingNameLabel.text = cooks [i].descriptionJp;
 				} else {
 					cookButton [i].cookingNameLabel.text = cooks [i].descriptionEn;
 				}
 			} else {
 				cookButton [i].cookingLevelLabel.text = "LV." + cooks [i].level.ToString ();
-				if (settingManager.SettingOn [2]) {
+				if (settingManager.SettingOn [(int)SettingType.Language]) {
 					cookButton [i].cookingNameLabel.text =
 						cooks [i].descriptionJp + "  現在 " + cooks [i].effectValueSource * cooks [i].level + "%";
 				} else {

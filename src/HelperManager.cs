@@ -173,7 +173,7 @@ public class HelperManager : MonoBehaviour
         }
         BigInteger nextCost = playerHelpers[i].NextLevelUpCostValue;
         
-        if (settingManager.SettingOn[2])
+        if (settingManager.SettingOn[(int)SettingType.Language])
         {
             helperNowDPSLabel[i].text = _helper.name + "  DPS " + gameManager.ChengeDigitM(_helper.cookPlusDps);
         }
@@ -190,7 +190,7 @@ public class HelperManager : MonoBehaviour
             if (_helper.level == 0)
             {
                 helperNextLevelUpDPSLabel[i].text = string.Empty;
-                if (settingManager.SettingOn[2])
+                if (settingManager.SettingOn[(int)SettingType.Language])
                 {
                     helperlevelUpCostMoneyLabel[i].text = "解放\n" + gameManager.ChengeDigitM(nextCost);
                 }
@@ -202,7 +202,7 @@ public class HelperManager : MonoBehaviour
 			else if(_helper.level >= helperLevelMax)
 			{
 				helperNextLevelUpDPSLabel[i].text = string.Empty;
-				if (settingManager.SettingOn[2])
+				if (settingManager.SettingOn[(int)SettingType.Language])
 				{
 					helperlevelUpCostMoneyLabel[i].text = "MAX";
 				}
@@ -230,7 +230,7 @@ public class HelperManager : MonoBehaviour
         {
             ManeySprite[i].enabled = false;
             helperNextLevelUpDPSLabel[i].text = string.Empty;
-            if (settingManager.SettingOn[2])
+            if (settingManager.SettingOn[(int)SettingType.Language])
             {
                 helperlevelUpCostMoneyLabel[i].text = "Lv." + playerHelpers[i].unlockLevel + "\nで解放";
             }

@@ -310,7 +310,7 @@ public class MyGameManager : MonoBehaviour
 			settingManager.SettingIconSet(k);
 		}
 		settingManager.HandTypeChenge();
-		soundManager.BGMPlay(settingManager.SettingOn[1], 0);
+		soundManager.BGMPlay(settingManager.SettingOn[(int)SettingType.Bgm], 0);
 		// Offline time is calculated only when the server time arrives. Until then endTime and
 		// gameStartTime keep their loaded or default values.
 		Cross.Service.LoadServerTime(delegate(DateTime dt)
@@ -1467,7 +1467,7 @@ public class MyGameManager : MonoBehaviour
 				BigInteger kotei = battleManager.setEnemyDropMoney * new BigInteger(50);
 				string setString = ChengeDigitM(kotei);
 				confirmationMessageLabel.gameObject.name = "coin";
-				if (settingManager.SettingOn[2])
+				if (settingManager.SettingOn[(int)SettingType.Language])
 				{
 					confirmationMessageLabel.text = "広告を見て" + setString + "コインを\n獲得しますか？";
 				}
@@ -1495,7 +1495,7 @@ public class MyGameManager : MonoBehaviour
 				BigInteger kotei = new BigInteger(5);
 				string setString = kotei.ToString();
 				confirmationMessageLabel.gameObject.name = "crystal";
-				if (settingManager.SettingOn[2])
+				if (settingManager.SettingOn[(int)SettingType.Language])
 				{
 					confirmationMessageLabel.text = "広告を見て" + setString + "クリスタルを\n獲得しますか？";
 				}
@@ -1634,7 +1634,7 @@ public class MyGameManager : MonoBehaviour
 	{
 		if (!personally)
 		{
-			if (settingManager.SettingOn[2])
+			if (settingManager.SettingOn[(int)SettingType.Language])
 			{
 				FailureMessageLabel.text = "一定時間以内にボスを\n倒せませんでした";
 			}
@@ -1714,7 +1714,7 @@ public class MyGameManager : MonoBehaviour
 				{
 					UIPanelActiveChenge(true, confirmationPanel);
 					confirmationMessageLabel.gameObject.name = "restart";
-					if (settingManager.SettingOn[2])
+					if (settingManager.SettingOn[(int)SettingType.Language])
 					{
 						confirmationMessageLabel.text = "クリスタルとアチーブと料理を\n引き継いでリスタートします。\nよろしいですか？";
 					}
@@ -1985,7 +1985,7 @@ public class MyGameManager : MonoBehaviour
 			else if (cookingManager.cooks[id].cookingTime > 0)
 			{
 				string message = string.Empty;
-				if (settingManager.SettingOn[2])
+				if (settingManager.SettingOn[(int)SettingType.Language])
 				{
 					message = "この料理の調理を完了します";
 				}

@@ -143,7 +143,7 @@ public class SettingManager : MonoBehaviour {
 		if(movingFlag)return;
 		
 		///	メニューのアイコンが流れてる部分で反応しないように
-		if(num == 3 ){
+		if(num == (int)SettingType.Handedness ){
 			
 			if(handnessChengeWaitingFlag) return;
 			
@@ -170,17 +170,17 @@ public class SettingManager : MonoBehaviour {
 		SettingIconSet( num );
 		
 		///	各メソッドを呼ぶ
-		if(num == 0){
+		if(num == (int)SettingType.Se){
 			
 		}
-		else if( num == 2){
+		else if( num == (int)SettingType.Language){
 			gameManager.LanguageChenge();
 		}
-		else if(num == 1){
+		else if(num == (int)SettingType.Bgm){
 			// Index 1 holds the BGM state, passed as whether music plays.
-			soundManager.BGMPlay( SettingOn[1] ,0);
+			soundManager.BGMPlay( SettingOn[(int)SettingType.Bgm] ,0);
 		}
-		else if(num == 3){
+		else if(num == (int)SettingType.Handedness){
 			
 			for (int i = 0 ; i < iconSpringPanels.Length ; ++i) {
 				if (iconSpringPanels[i].enabled) {
@@ -196,11 +196,11 @@ public class SettingManager : MonoBehaviour {
 				StartCoroutine("HandTypeChengeWaiting");
 			}
 		}
-		else if(num == 4){
+		else if(num == (int)SettingType.Evaluation){
 			
 			Application.OpenURL( "https://play.google.com/store/apps/details?id=com.obveza.cookbash" );
 		}
-		else if(num == 5){
+		else if(num == (int)SettingType.Ranking){
 			
 		}
 	}
@@ -237,7 +237,7 @@ public class SettingManager : MonoBehaviour {
 		
 		// On means right-handed layout; off mirrors panels and the connection object to the left
 		// side.
-		if(SettingOn[3]){
+		if(SettingOn[(int)SettingType.Handedness]){
 			
 			MenuInfoRoot.localPosition = Vector3.zero;
 			

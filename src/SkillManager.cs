@@ -462,15 +462,15 @@ public class SkillManager : MonoBehaviour {
 				if (player.playerSkills [i - 1].id == 6) {
 					skillValueNownum = string.Empty;
 				}
-				// SettingOn[2] picks the Japanese text; otherwise English is used.
-				if (settingManager.SettingOn [2]) {
+				// The language setting on picks the Japanese text; otherwise English is used.
+				if (settingManager.SettingOn [(int)SettingType.Language]) {
 					SkillNowValueLebel [i].text = player.playerSkills[i-1].name+"  "+skillValueNownum+skillValueDight [i-1];
 				} else {
 					SkillNowValueLebel [i].text = player.playerSkills[i-1].name_en+"  "+skillValueNownum+skillValueDight_en [i-1];
 				}
 				//スキルレベルがmaxか?
 				if (player.playerSkills[i-1].level >= playerSkillLevelMax) {
-					if (settingManager.SettingOn [2]) {
+					if (settingManager.SettingOn [(int)SettingType.Language]) {
 
 						SkilllevelUpCostMoneyLabel[i].text="MAX";
 					} else {
@@ -480,13 +480,13 @@ public class SkillManager : MonoBehaviour {
 				//一回以上レベルを上げているかどうか?
 				} else if (player.playerSkills[i-1].level > 0) {
 					SkilllevelUpCostMoneyLabel [i].text = gameManager.ChengeDigitM (nextLevelUpCost);
-					if (settingManager.SettingOn [2]) {
+					if (settingManager.SettingOn [(int)SettingType.Language]) {
 						SkillLevelUpResultLabel [i].text = "+" + opeValue+skillValueDight[i-1];
 					} else {
 						SkillLevelUpResultLabel [i].text = "+" + opeValue+skillValueDight_en[i-1];
 					}
 				} else {//未解放かどうか?
-					if (settingManager.SettingOn [2]) {
+					if (settingManager.SettingOn [(int)SettingType.Language]) {
 						SkilllevelUpCostMoneyLabel [i].text = "解放\n" + gameManager.ChengeDigitM (nextLevelUpCost);
 						SkillLevelUpResultLabel [i].text = string.Empty;
 					} else {
@@ -499,7 +499,7 @@ public class SkillManager : MonoBehaviour {
 				SkillNowValueLebel[i].text =string.Empty;
 				SkillLevelUpResultLabel[i].text=string.Empty;
 				//日本語表示かどうか?
-				if (settingManager.SettingOn [2]) {
+				if (settingManager.SettingOn [(int)SettingType.Language]) {
 					SkilllevelUpCostMoneyLabel[i].text="Lv."+player.playerSkills[i-1].playerLevelUnlock+"\nで解放";
 				} else {
 					SkilllevelUpCostMoneyLabel[i].text="Unlock\nLv."+player.playerSkills[i-1].playerLevelUnlock+string.Empty;

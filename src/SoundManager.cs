@@ -25,7 +25,7 @@ public class SoundManager : MonoBehaviour {
 	//セットされている音楽を再生
 	public void SEPlay(int id){
 		//SEの設定とタップ音の設定
-		if(settingManager.SettingOn[0]){
+		if(settingManager.SettingOn[(int)SettingType.Se]){
 			//AudioSourceのON-OFF設定
 			if(audioSourse.enabled){
 	            //一回ならす
@@ -39,7 +39,7 @@ public class SoundManager : MonoBehaviour {
 	public void BGMPlay(bool set , int id){
 		//AudioSourceが有効なら
 			if(audioSourse.enabled){
-				if(set&&settingManager.SettingOn[1]){
+				if(set&&settingManager.SettingOn[(int)SettingType.Bgm]){
 					// A track that is already playing is never restarted or swapped for a
 					// different id.
 					if(!audioSourse.isPlaying){

@@ -88,8 +88,8 @@ public class UIPanelSenterVectorGet : MonoBehaviour {
 		conectionSprite.transform.parent = IconSpriteTrans [chengeNum];
 		conectionSprite.transform.localScale = Vector3.one;
 		
-		// Setting 3 picks the side the tab sits on the icon: +28 or -28.
-		if (settingManager.SettingOn [3]) {
+		// The handedness setting picks the side the tab sits on the icon: +28 or -28.
+		if (settingManager.SettingOn [(int)SettingType.Handedness]) {
 			conectionSprite.transform.localPosition = new Vector3(28,0,0);
 		} else {
 			conectionSprite.transform.localPosition = new Vector3(-28,0,0);
