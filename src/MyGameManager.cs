@@ -717,7 +717,7 @@ public class MyGameManager : MonoBehaviour
 									TapAttack(BigInteger.One, 1f);
 								}
 								effectManager.PlayerAttackEffectCreate(battleManager.ReturnPlayerSpritePosi());
-								soundManager.SEPlay(0);
+								soundManager.SEPlay((int)SEType.tapAttack);
 								achieveVaule[(int)AchieveType.totalTapCount] += BigInteger.One;
 								achieveManager.TextUpdate((int)AchieveType.totalTapCount);
 								tapAttackFlag = true;
@@ -1733,7 +1733,7 @@ public class MyGameManager : MonoBehaviour
 				{
 					skillManager.PlayerSkillInvaButtonActive(player);
 				}
-				soundManager.SEPlay(1);
+				soundManager.SEPlay((int)SEType.levelUp);
 				skillManager.ButtonEffect(buttonId + 1);
 				Vector3 position = battleManager.ReturnPlayerSpritePosi();
 				effectManager.EffectCreate(0, position, 5);
@@ -1758,7 +1758,7 @@ public class MyGameManager : MonoBehaviour
 				Debug.Log("skill new" + player.UnlockSkillCount);
 			}
 			TapDamegeRecalculation();
-			soundManager.SEPlay(1);
+			soundManager.SEPlay((int)SEType.levelUp);
 			MoneyLabelRewrite();
 			skillManager.PlayerSkillInfoRewrite(player, player.playerSkills);
 			helperUnlockCount = helperManager.HelperUnlockCountUp(player.level, playerHelper);
@@ -1795,7 +1795,7 @@ public class MyGameManager : MonoBehaviour
 			helperManager.AllHelperInfoRewrite(helperUnlockCount, playerHelper);
 			skillManager.ButtonSpriteColorChenge(player, money);
 			MenuIconNewLabelFlag[1] = helperManager.ButtonSpriteColorChenge(helperUnlockCount, playerHelper, money);
-			soundManager.SEPlay(1);
+			soundManager.SEPlay((int)SEType.levelUp);
 			IconNewLabelUpdata();
 			HelperDpsSumSet();
 			TapDamegeRecalculation();
@@ -1857,7 +1857,7 @@ public class MyGameManager : MonoBehaviour
 				Service.InsertAchievementHistory(achivementTypeId);
 				Debug.Log("InsertAchievementHistory : " + achivementTypeId);
 				CrystalValueChenge(pluse, button.transform.position, 5);
-				soundManager.SEPlay(1);
+				soundManager.SEPlay((int)SEType.levelUp);
 			}
 			Debug.Log("achieveUp" + pluse);
 		}
@@ -1978,7 +1978,7 @@ public class MyGameManager : MonoBehaviour
 		{
 			if (cookingManager.CookingStart(id))
 			{
-				soundManager.SEPlay(1);
+				soundManager.SEPlay((int)SEType.levelUp);
 				achieveVaule[(int)AchieveType.totalCookingCount] += BigInteger.One;
 				achieveManager.TextUpdate((int)AchieveType.totalCookingCount);
 			}
