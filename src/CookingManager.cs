@@ -43,7 +43,7 @@ public class CookingManager: MonoBehaviour {
 		// Slot 19 scales every cooking time by its effectValue as a percent, e.g. base 60 at level
 		// 2 gives 180, and an effectValue of 90 turns that into 162. It stays at least 1 second, so
 		// the dish still finishes when the percent has fallen to zero or below.
-		timeMax = Math.Max (timeMax * cooks [19].effectValue / 100, 1);
+		timeMax = Math.Max (timeMax * cooks [(int)CookingEffectType.CookingTimeDown].effectValue / 100, 1);
 		cooks [num].cookingTime = timeMax;
 
 		CookInfoWrite ();

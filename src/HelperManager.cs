@@ -114,10 +114,10 @@ public class HelperManager : MonoBehaviour
         // The /1000000 cancels the x100 interval and the two cooking factors, which the /10000 in
         // realDps implies are percent-style values. Example: dps 10, interval 150, both factors
         // 100 gives 10*150*100*100/1000000 = 15 per hit.
-        helper.attackPoint = ((helper.dps * intToBigInteger) * helper.CookingPowerUpValue * new BigInteger(cookingManager.cooks[11].effectValue))/1000000                      + helper.TreasurePowerUpValue;
-        helper.realDps = (helper.dps * helper.CookingPowerUpValue)/ new BigInteger(10000)                                                                                       + helper.TreasurePowerUpValue;
+        helper.attackPoint = ((helper.dps * intToBigInteger) * helper.CookingPowerUpValue * new BigInteger(cookingManager.cooks[(int)CookingEffectType.allDamageUp].effectValue))/1000000                      + helper.TreasurePowerUpValue;
+        helper.realDps = (helper.dps * helper.CookingPowerUpValue)/ new BigInteger(10000)                                                                                                                      + helper.TreasurePowerUpValue;
         // Integer division drops the remainder, so small dps can display as 0.
-        helper.cookPlusDps = (helper.dps * helper.CookingPowerUpValue * new BigInteger(cookingManager.cooks[11].effectValue)) / new BigInteger(10000);
+        helper.cookPlusDps = (helper.dps * helper.CookingPowerUpValue * new BigInteger(cookingManager.cooks[(int)CookingEffectType.allDamageUp].effectValue)) / new BigInteger(10000);
         Debug.Log(helper.cookPlusDps);
     }
 
@@ -213,7 +213,7 @@ public class HelperManager : MonoBehaviour
 			}
             else
             {
-                string haeprentNextLevelUpdpsString = gameManager.ChengeDigitM(_helper.NextLevelUpAttackValue * _helper.CookingPowerUpValue * new BigInteger(cookingManager.cooks[11].effectValue)/10000);
+                string haeprentNextLevelUpdpsString = gameManager.ChengeDigitM(_helper.NextLevelUpAttackValue * _helper.CookingPowerUpValue * new BigInteger(cookingManager.cooks[(int)CookingEffectType.allDamageUp].effectValue)/10000);
                 // Long numbers push "DPS" onto a second line so the label fits.
                 if (haeprentNextLevelUpdpsString.Length > 5)
                 {

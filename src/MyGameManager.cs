@@ -1124,9 +1124,9 @@ public class MyGameManager : MonoBehaviour
 	public void TapAttack(BigInteger strongth, float textScale)
 	{
 		int value = UnityEngine.Random.Range(0, 101);
-		if (value < player.criticalAttackRate + cookingManager.cooks[16].effectValue)
+		if (value < player.criticalAttackRate + cookingManager.cooks[(int)CookingEffectType.criticalRateUp].effectValue)
 		{
-			strongth *= player.criticalDamegeRate * new BigInteger(cookingManager.cooks[17].effectValue) / new BigInteger(100);
+			strongth *= player.criticalDamegeRate * new BigInteger(cookingManager.cooks[(int)CookingEffectType.criticalDamageUp].effectValue) / new BigInteger(100);
 			textScale *= 1.5f;
 			GamePanelShake(10f, 0.2f);
 		}
@@ -1141,7 +1141,7 @@ public class MyGameManager : MonoBehaviour
 	/// </summary>
 	public void HelperAttack(BigInteger strongth, float textScale)
 	{
-		Attack(strongth * allDamageMagnification * helperDamageMagnification * new BigInteger(cookingManager.cooks[11].effectValue) / new BigInteger(1000000), textScale, false);
+		Attack(strongth * allDamageMagnification * helperDamageMagnification * new BigInteger(cookingManager.cooks[(int)CookingEffectType.allDamageUp].effectValue) / new BigInteger(1000000), textScale, false);
 	}
 
 	private void Attack(BigInteger damegePoint, float textScale, bool damegeTextCreate)
@@ -1175,7 +1175,7 @@ public class MyGameManager : MonoBehaviour
 				int rareBrush = UnityEngine.Random.Range(0, 101);
 				// Range(0, 101) with <= gives a chance of (v+1)/101, so the default 2 gives about
 				// 3%.
-				if (rareBrush <= RareEnemyDefaultEncountV + cookingManager.cooks[15].effectValue)
+				if (rareBrush <= RareEnemyDefaultEncountV + cookingManager.cooks[(int)CookingEffectType.rareEnemyEncountUp].effectValue)
 				{
 					rare = true;
 					battleManager.NewEnemySet(enemys[RareEnemyId], new BigInteger(1), bossBattleFlag);
@@ -1228,7 +1228,7 @@ public class MyGameManager : MonoBehaviour
 						resultMaterialValue += restartPlus;
 					}
 				}
-				resultMaterialValue *= cookingManager.cooks[18].effectValue;
+				resultMaterialValue *= cookingManager.cooks[(int)CookingEffectType.MaterialDropUp].effectValue;
 				for (int j = 0; j < resultMaterialValue; j++)
 				{
 					GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(sozaiPrefab, Vector3.zero, Quaternion.identity);
@@ -1242,7 +1242,7 @@ public class MyGameManager : MonoBehaviour
 			// 14 as a percentage. Fewer coins are spawned when the total is small, so each coin
 			// still holds some value.
 			dropMoney = battleManager.setEnemyDropMoney * stages[nowStageNum].enemyStrength / new BigInteger(100);
-			dropMoney = dropMoney * new BigInteger(cookingManager.cooks[14].effectValue) / new BigInteger(100);
+			dropMoney = dropMoney * new BigInteger(cookingManager.cooks[(int)CookingEffectType.bossCoinVaule].effectValue) / new BigInteger(100);
 			if (dropMoney < new BigInteger(5))
 			{
 				moneyParts = 2;
@@ -1348,7 +1348,7 @@ public class MyGameManager : MonoBehaviour
 				achieveManager.TextUpdate((int)AchieveType.totalStageCount);
 			}
 		}
-		dropMoney = dropMoney * new BigInteger(cookingManager.cooks[13].effectValue) / new BigInteger(100);
+		dropMoney = dropMoney * new BigInteger(cookingManager.cooks[(int)CookingEffectType.getCoinVaule].effectValue) / new BigInteger(100);
 		dropMoney = dropMoney * dropMoneyMagnification / new BigInteger(100);
 		// From stage 100 on, all drops are cut to 90%.
 		if (nowStageNum >= 100)
@@ -2220,14 +2220,14 @@ public class MyGameManager : MonoBehaviour
 	/// </summary>
 	public void TapDamegeRecalculation()
 	{
-		BigInteger helperUpperLevelOneCount = helperDpsSum * new BigInteger(cookingManager.cooks[12].effectValue) / new BigInteger(1000);
-		BigInteger resultMagnifi = allDamageMagnification * tapDamageMagnification * new BigInteger(cookingManager.cooks[11].effectValue) * new BigInteger(cookingManager.cooks[10].effectValue);
+		BigInteger helperUpperLevelOneCount = helperDpsSum * new BigInteger(cookingManager.cooks[(int)CookingEffectType.helperAllDpsUp].effectValue) / new BigInteger(1000);
+		BigInteger resultMagnifi = allDamageMagnification * tapDamageMagnification * new BigInteger(cookingManager.cooks[(int)CookingEffectType.allDamageUp].effectValue) * new BigInteger(cookingManager.cooks[(int)CookingEffectType.tapDamageUp].effectValue);
 		BigInteger plusHelperCount = new BigInteger(helperManager.HelperUpperLevelOneCount(playerHelper));
 		BigInteger helperDpsPlus = helperDpsSum * plusHelperCount * new BigInteger(100) / new BigInteger(10000);
 		Debug.Log("helperDpsPlus " + helperDpsPlus);
 		tapDamage = (player.OnetapDamege + helperDpsPlus) * resultMagnifi / new BigInteger(100000000) + helperUpperLevelOneCount;
 		player.realAttackDamege = tapDamage;
-		player.cookPlusAttackDamege = (player.OnetapDamege + helperDpsPlus) * new BigInteger(cookingManager.cooks[11].effectValue) * new BigInteger(cookingManager.cooks[10].effectValue) / new BigInteger(10000);
+		player.cookPlusAttackDamege = (player.OnetapDamege + helperDpsPlus) * new BigInteger(cookingManager.cooks[(int)CookingEffectType.allDamageUp].effectValue) * new BigInteger(cookingManager.cooks[(int)CookingEffectType.tapDamageUp].effectValue) / new BigInteger(10000);
 	}
 
 	/// <summary>

@@ -422,7 +422,7 @@ public class SkillManager : MonoBehaviour {
 		//現在ののLevelがMAXかどうか調べ
 		if (player.level < PlayerLevelMax) {
 			//最大レベルでないとき
-			var bigintWord = gameManager.ChengeDigitM(player.NextLevelUpDamege*new BigInteger(cookingManager.cooks[11].effectValue)*new BigInteger(cookingManager.cooks[10].effectValue)/new BigInteger(10000));
+			var bigintWord = gameManager.ChengeDigitM(player.NextLevelUpDamege*new BigInteger(cookingManager.cooks[(int)CookingEffectType.allDamageUp].effectValue)*new BigInteger(cookingManager.cooks[(int)CookingEffectType.tapDamageUp].effectValue)/new BigInteger(10000));
 			// Strings longer than 5 characters push "DMG" onto a second line so the label fits.
 			if (bigintWord.Length > 5) {
 				SkillLevelUpResultLabel [0].text = "+" + bigintWord + "\n                DMG";
