@@ -226,7 +226,7 @@ public class MyGameManager : MonoBehaviour
 		Debug.Log("dpsStringNumberUnit" + dpsStringNumberUnit);
 		Debug.Log("otgString" + int.Parse(otgString));
 		Debug.Log("otgStringNumberUnit" + otgStringNumberUnit);
-		AAAAAA.Finish(1, nowStageNum, int.Parse(achieveVaule[(int)AchieveType.totalRestart].ToString()), helperId, int.Parse(bmString), bmStringNumberUnit, int.Parse(amString), amStringNumberUnit, int.Parse(dpsString), dpsStringNumberUnit, int.Parse(otgString), otgStringNumberUnit);
+		AAAAAA.Finish((int)Cross.Service.StageResultType.Success, nowStageNum, int.Parse(achieveVaule[(int)AchieveType.totalRestart].ToString()), helperId, int.Parse(bmString), bmStringNumberUnit, int.Parse(amString), amStringNumberUnit, int.Parse(dpsString), dpsStringNumberUnit, int.Parse(otgString), otgStringNumberUnit);
 	}
 
 	/// <summary>
@@ -354,7 +354,7 @@ public class MyGameManager : MonoBehaviour
 			player.playerSkills[i].value = skillManager.PlayerSkillLevelUpValueDecide(i, player.playerSkills[i].level);
 		}
 		skillManager.PlayerSkillInfoRewrite(player, player.playerSkills);
-		MenuIconNewLabelFlag[0] = skillManager.ButtonSpriteColorChenge(player, money);
+		MenuIconNewLabelFlag[(int)MenuIcon.playerSkill] = skillManager.ButtonSpriteColorChenge(player, money);
 		skillManager.PlayerSkillInvaButtonActive(player);
 		TapDamegeRecalculation();
 		MoneyLabelRewrite();
@@ -387,7 +387,7 @@ public class MyGameManager : MonoBehaviour
 			helperManager.HelperDpsToAttackPoint(playerHelper[j]);
 		}
 		helperManager.AllHelperInfoRewrite(helperUnlockCount, playerHelper);
-		MenuIconNewLabelFlag[1] = helperManager.ButtonSpriteColorChenge(helperUnlockCount, playerHelper, money);
+		MenuIconNewLabelFlag[(int)MenuIcon.helper] = helperManager.ButtonSpriteColorChenge(helperUnlockCount, playerHelper, money);
 		IconNewLabelUpdata();
 		CrystalToMoneySpriteColorSet();
 		HelperDpsSumSet();
@@ -1288,7 +1288,7 @@ public class MyGameManager : MonoBehaviour
 				{
 					GameBackGroundMove();
 				}
-				if (nowMenuPanelNum == 3)
+				if (nowMenuPanelNum == (int)MenuIcon.buyCrystal)
 				{
 					if (crystalPayGetManeyLabel == null)
 					{
@@ -1387,7 +1387,7 @@ public class MyGameManager : MonoBehaviour
 	/// </summary>
 	public void MunuPanelChengeCall(int chengeNum, int backNum)
 	{
-		if (chengeNum == 3)
+		if (chengeNum == (int)MenuIcon.buyCrystal)
 		{
 			if (crystalPayGetManeyLabel == null)
 			{
@@ -1404,7 +1404,7 @@ public class MyGameManager : MonoBehaviour
 			crystalLabel.text = crystal.ToString();
 			UIPanelActiveChenge(true, crystalPanel);
 		}
-		else if (backNum == 3)
+		else if (backNum == (int)MenuIcon.buyCrystal)
 		{
 			StartCoroutine("UIPanelAlphaDownC", new object[2]
 			{
@@ -1412,11 +1412,11 @@ public class MyGameManager : MonoBehaviour
 				-1f
 			});
 		}
-		if (backNum == 0 && chengeNum != 0)
+		if (backNum == (int)MenuIcon.playerSkill && chengeNum != (int)MenuIcon.playerSkill)
 		{
 			NewLabelActiveChenge(false, skillManager.NewLabelReturn(7));
 			skillManager.prestageNewLabelFlag = true;
-			MenuIconNewLabelFlag[0] = skillManager.ButtonSpriteColorChenge(player, money);
+			MenuIconNewLabelFlag[(int)MenuIcon.playerSkill] = skillManager.ButtonSpriteColorChenge(player, money);
 			IconNewLabelUpdata();
 		}
 		nowMenuPanelNum = chengeNum;
@@ -1738,7 +1738,7 @@ public class MyGameManager : MonoBehaviour
 				Vector3 position = battleManager.ReturnPlayerSpritePosi();
 				effectManager.EffectCreate(0, position, 5);
 				TapDamegeRecalculation();
-				MenuIconNewLabelFlag[0] = skillManager.ButtonSpriteColorChenge(player, money);
+				MenuIconNewLabelFlag[(int)MenuIcon.playerSkill] = skillManager.ButtonSpriteColorChenge(player, money);
 				helperManager.ButtonSpriteColorChenge(helperUnlockCount, playerHelper, money);
 				IconNewLabelUpdata();
 			}
@@ -1763,8 +1763,8 @@ public class MyGameManager : MonoBehaviour
 			skillManager.PlayerSkillInfoRewrite(player, player.playerSkills);
 			helperUnlockCount = helperManager.HelperUnlockCountUp(player.level, playerHelper);
 			helperManager.AllHelperInfoRewrite(helperUnlockCount, playerHelper);
-			MenuIconNewLabelFlag[0] = skillManager.ButtonSpriteColorChenge(player, money);
-			MenuIconNewLabelFlag[1] = helperManager.ButtonSpriteColorChenge(helperUnlockCount, playerHelper, money);
+			MenuIconNewLabelFlag[(int)MenuIcon.playerSkill] = skillManager.ButtonSpriteColorChenge(player, money);
+			MenuIconNewLabelFlag[(int)MenuIcon.helper] = helperManager.ButtonSpriteColorChenge(helperUnlockCount, playerHelper, money);
 			IconNewLabelUpdata();
 			if (heightTapDamege < player.OnetapDamege)
 			{
@@ -1794,7 +1794,7 @@ public class MyGameManager : MonoBehaviour
 			MoneyLabelRewrite();
 			helperManager.AllHelperInfoRewrite(helperUnlockCount, playerHelper);
 			skillManager.ButtonSpriteColorChenge(player, money);
-			MenuIconNewLabelFlag[1] = helperManager.ButtonSpriteColorChenge(helperUnlockCount, playerHelper, money);
+			MenuIconNewLabelFlag[(int)MenuIcon.helper] = helperManager.ButtonSpriteColorChenge(helperUnlockCount, playerHelper, money);
 			soundManager.SEPlay((int)SEType.levelUp);
 			IconNewLabelUpdata();
 			HelperDpsSumSet();
@@ -1909,7 +1909,7 @@ public class MyGameManager : MonoBehaviour
 		crystalLabel.text = crystal.ToString();
 		UIPanelActiveChenge(true, crystalPanel);
 		// In the crystal shop the balance panel stays open, otherwise it fades out after 2 s.
-		if (nowMenuPanelNum != 3)
+		if (nowMenuPanelNum != (int)MenuIcon.buyCrystal)
 		{
 			StopCoroutine("UIPanelAlphaDownC");
 			StartCoroutine("UIPanelAlphaDownC", new object[2]
