@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 25: the scene components on their own.</summary>
+/// <summary>The scene components on their own.</summary>
 public class ComponentTests : IDisposable
 {
 	public ComponentTests() => EngineHost.Reset();

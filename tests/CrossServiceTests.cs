@@ -7,7 +7,7 @@ using Cross;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 23: Cross.Service against the game server stand-in; JsonOperation's failure paths.</summary>
+/// <summary>Cross.Service against the game server stand-in; JsonOperation's failure paths.</summary>
 public class CrossServiceTests : IDisposable
 {
 	readonly string folder = Path.Combine(Path.GetTempPath(), "clicker-cross-" + Guid.NewGuid().ToString("N"));

@@ -5,7 +5,7 @@ using Cross;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 24: the Cross helpers, and StringCustom's edge cases.</summary>
+/// <summary>The Cross helpers, and StringCustom's edge cases.</summary>
 public class HelperTests : IDisposable
 {
 	public HelperTests() => EngineHost.Reset();

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Numerics;
 using Xunit;
 
-/// <summary>Jobs 4 to 7: the player, skills and helpers.</summary>
+/// <summary>The player, skills and helpers.</summary>
 public class ProgressTests
 {
 	const string Level2 = "UPDATE mst_player SET level=2, one_tap_damege='12', level_up_cost='15';";

@@ -4,7 +4,7 @@ using Cross;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9 to 13: materials and cooking, achievements, the treasure, crystals.</summary>
+/// <summary>Materials and cooking, achievements, the treasure, crystals.</summary>
 public class RewardTests
 {
 	[Fact]

@@ -4,7 +4,7 @@ using System.Numerics;
 using System.Reflection;
 using Xunit;
 
-/// <summary>The rules the jobs rest on, through the loaded game's own classes.</summary>
+/// <summary>The rules the game rests on, through the loaded game's own classes.</summary>
 public class RuleTests : IDisposable
 {
 	readonly Game game = new Game();

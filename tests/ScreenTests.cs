@@ -5,7 +5,7 @@ using System.Numerics;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 and 14 to 19: start, settings, menu panels, offline time, save, restart, reports.</summary>
+/// <summary>Start, settings, menu panels, offline time, save, restart, reports.</summary>
 public class ScreenTests
 {
 	[Fact]

@@ -3,7 +3,7 @@ using System.Numerics;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2, 3 and 8: tapping, coins and the boss.</summary>
+/// <summary>Tapping, coins and the boss.</summary>
 public class BattleTests
 {
 	[Fact]

@@ -5,7 +5,7 @@ using Community.CsharpSqlite;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 20 to 22: the purchase test screen, the key tool and the query tool.</summary>
+/// <summary>The purchase test screen, the key tool and the query tool.</summary>
 public class ToolTests : IDisposable
 {
 	readonly string folder = Path.Combine(Path.GetTempPath(), "clicker-tool-" + Guid.NewGuid().ToString("N"));
